@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TextureMonitor : MonoBehaviour {
+
+	void Start () {
+
+	}
+	
+	void Update () {
+
+	}
+}

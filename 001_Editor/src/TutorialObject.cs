@@ -1,0 +1,17 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+[XmlRoot("HintMessageCollection")]
+public class TutorialObject {
+	
+	[XmlAttribute("TutorialObjectID")]
+	public Int32 TutorialObjectID;
+	
+	[XmlAttribute("TutorialTitle")]
+	public String TutorialTitle;
+	
+	[XmlAttribute("TutorialNode")]
+	public List<TutorialNode> TutorialNodeList;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[System.Serializable]
+[ExecuteInEditMode]
+public class UnderwaterPro : MonoBehaviour {
+}
