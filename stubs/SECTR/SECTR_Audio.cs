@@ -1,12 +1,13 @@
 // Stand-in for SECTR Audio (SECTR_AudioSystem, SECTR_AudioCue, SECTR_AudioBus, SECTR_AudioSource, SECTR_PointSource): no sound, but bus volumes and played cues are recorded.
+// (Bus and cue are assets, ScriptableObjects in Unity; plain engine Objects here.)
 using System.Collections.Generic;
 using UnityEngine;
 
-public class SECTR_AudioBus : ScriptableObject
+public class SECTR_AudioBus : Object
 {
 }
 
-public class SECTR_AudioCue : ScriptableObject
+public class SECTR_AudioCue : Object
 {
 	public bool Loops;
 }
