@@ -104,7 +104,7 @@ public class CreateProfilePanelController : MonoBehaviour {
 						Singleton<ProfileManager>.Instance.userProfile.scare_level = 0;
 		
 		//set gender
-		if( Singleton<ProfileManager>.Instance.userProfile.gender == UserProfileinfo.Gender.FEMALE){
+		if( Singleton<ProfileManager>.Instance.userProfile.gender == UserProfileinfo.Gender.female){
 			female_toggle.value = true;
 			OnGenderChangedToFeMale ();
 		} else {

@@ -25,7 +25,7 @@ public class GameInvenItemController : MonoBehaviour {
 		GameInvenItem.InvenItemType invenItemType = invenItem.ItemType;
 		switch( invenItemType )
 		{
-		case GameInvenItem.InvenItemType.COIN:
+		case GameInvenItem.InvenItemType.item_type_coin:
 			itemIconSprite.spriteName = "char-coin";
 			itemCountLabel.text = invenItem.ItemCount.ToString();
 			if( Debug.isDebugBuild ){
