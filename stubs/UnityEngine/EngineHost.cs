@@ -31,6 +31,7 @@ namespace UnityEngine
 			Screen.width = 1280; Screen.height = 720;
 			Application.quitRequested = false;
 			Camera.current = null;
+			Physics.Reset();
 			GUI.color = Color.white; GUI.enabled = true; GUI.depth = 0;
 			Debug.Logs.Clear(); Debug.Errors.Clear();
 		}

@@ -118,6 +118,8 @@ namespace UnityEngine
 			velocity += mode == ForceMode.Force ? f * dt / mass : mode == ForceMode.Acceleration ? f * dt : mode == ForceMode.Impulse ? f / mass : f;
 		}
 		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
+		public void AddForceAtPosition(Vector3 f, Vector3 pos) => AddForce(f);
+		public void AddForceAtPosition(Vector3 f, Vector3 pos, ForceMode mode) => AddForce(f, mode);
 		public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
 		public void AddRelativeForce(Vector3 f, ForceMode mode) => AddForce(transform.TransformDirection(f), mode);
 		public void AddTorque(Vector3 t) { if (!isKinematic) angularVelocity += t * Time.deltaTime / mass; }
@@ -310,6 +312,22 @@ namespace UnityEngine
 		public float aspect { get { Rect r = pixelRect; return r.height > 0 ? r.width / r.height : 1f; } set { } }
 		public Matrix4x4 worldToCameraMatrix => Matrix4x4.Scale(new Vector3(1, 1, -1)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
 		public Matrix4x4 cameraToWorldMatrix => worldToCameraMatrix.inverse;
+		Matrix4x4? proj;
+		public Matrix4x4 projectionMatrix
+		{
+			get
+			{
+				if (proj.HasValue) return proj.Value;
+				var m = new Matrix4x4(); float n = nearClipPlane, f = farClipPlane;
+				if (orthographic) { m.m00 = 1f / (orthographicSize * aspect); m.m11 = 1f / orthographicSize; m.m22 = -2f / (f - n); m.m23 = -(f + n) / (f - n); m.m33 = 1f; return m; }
+				float c = 1f / TanHalf;
+				m.m00 = c / aspect; m.m11 = c; m.m22 = -(f + n) / (f - n); m.m23 = -2f * f * n / (f - n); m.m32 = -1f;
+				return m;
+			}
+			set { proj = value; }
+		}
+		public void ResetProjectionMatrix() { proj = null; }
+		public void ResetWorldToCameraMatrix() { }
 		public void Render() { }
 		public void ResetAspect() { }
 
