@@ -140,6 +140,16 @@ namespace UnityEngine
 		public static void SetAxis(string axis, float value) => Input.axes[axis] = value;
 		public static Vector3 Acceleration { get { return Input.accel; } set { Input.accel = value; } }
 
+		/// <summary>Not Unity's: turns a GameObject tree (built inactive, fields set) into a prefab asset: out of the scene (no Find, no messages, not
+		/// destroyed by scene loads); Instantiate of it gives an active copy that wakes as Unity's prefab instances do.</summary>
+		public static GameObject MakePrefab(GameObject root)
+		{
+			World.Walk(root.transform, g => World.all.Remove(g));
+			if (root.transform.parentT != null) { root.transform.parentT.children.Remove(root.transform); root.transform.parentT = null; }
+			root.prefab = true; root.selfActive = true;
+			return root;
+		}
+
 		public static void Stop()
 		{
 			foreach (GameObject g in World.Objects())

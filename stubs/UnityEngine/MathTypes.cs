@@ -303,8 +303,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(12345);
-		public static int seed { get; set; }
-		internal static void Seed(int s) { rng = new System.Random(s); }
+		static int seedValue = 12345;
+		public static int seed { get { return seedValue; } set { seedValue = value; rng = new System.Random(value); } }
 		public static float value => (float)rng.NextDouble();
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);

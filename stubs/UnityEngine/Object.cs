@@ -60,7 +60,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool selfActive = true, keep;
+		internal bool selfActive = true, keep, prefab;
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
 		public bool isStatic { get; set; }
@@ -79,7 +79,7 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		public bool activeSelf => selfActive;
-		public bool activeInHierarchy { get { for (Transform t = transform; t != null; t = t.parentT) if (!t.go.selfActive) return false; return true; } }
+		public bool activeInHierarchy { get { for (Transform t = transform; t != null; t = t.parentT) if (!t.go.selfActive || t.go.prefab) return false; return true; } }
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{

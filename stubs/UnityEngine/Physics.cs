@@ -240,16 +240,19 @@ namespace UnityEngine
 			List<Collider> live = LiveColliders();
 			var now = new HashSet<(Collider, Collider)>();
 			var bounds = new Dictionary<Collider, Bounds>();
+			var body = new Dictionary<Collider, Rigidbody>();
+			var movers = new List<Collider>();
+			foreach (Collider c in live) { body[c] = c.attachedRigidbody; if (c is CharacterController || body[c] != null) movers.Add(c); }
 			foreach (Collider c in live) bounds[c] = c.bounds;
-			for (int i = 0; i < live.Count; i++)
-				for (int j = i + 1; j < live.Count; j++)
+			foreach (Collider a in movers)
+				foreach (Collider b in live)
 				{
-					Collider a = live[i], b = live[j];
-					if (a.gameObject == b.gameObject || ignored.Contains((a, b))) continue;
-					if (!(Mover(a) || Mover(b))) continue;
-					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
-					if (!bounds[a].Intersects(bounds[b])) continue;
+					if (a == b || a.gameObject == b.gameObject || ignored.Contains((a, b))) continue;
+					bool bMover = b is CharacterController || body[b] != null;
+					if (bMover && b.id > a.id) continue; // each mover pair once
+					if (body[a] != null && body[a] == body[b]) continue;
 					if (!a.isTrigger && !b.isTrigger && (a is CharacterController || b is CharacterController)) continue;
+					if (!bounds[a].Intersects(bounds[b])) continue;
 					now.Add((a, b));
 				}
 			foreach (var p in now)

@@ -275,7 +275,7 @@ namespace UnityEngine
 		static GameObject CloneTree(Transform src, Transform parent, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
 		{
 			var g = new GameObject(true) { tag = src.go.tag, layer = src.go.layer, isStatic = src.go.isStatic };
-			g.name = src.go.name; g.selfActive = src.go.selfActive;
+			g.name = src.go.name; g.selfActive = src.go.selfActive || src.go.prefab;
 			map[src.go] = g;
 			foreach (Component c in src.go.components)
 			{
