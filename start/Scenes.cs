@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	// Unity's build settings: index 0 is the first scene.
 	public static readonly string[] List = {
