@@ -131,7 +131,15 @@ namespace UnityEngine
 			KeyCode k;
 			return Enum.TryParse(name, true, out k) ? k : KeyCode.None;
 		}
-		public static float GetAxis(string axis) { float v; return axes.TryGetValue(axis, out v) ? v : 0f; }
+		public static float GetAxis(string axis)
+		{
+			float v;
+			if (axes.TryGetValue(axis, out v)) return v;
+			// Unity's default mouse axes: the pointer's movement this frame times the 0.1 sensitivity
+			if (axis == "Mouse X") return touch.deltaPosition.x * 0.1f;
+			if (axis == "Mouse Y") return touch.deltaPosition.y * 0.1f;
+			return 0f;
+		}
 		public static float GetAxisRaw(string axis) => GetAxis(axis);
 		public static bool GetButton(string b) => GetAxis(b) != 0;
 		public static bool GetButtonDown(string b) { float last; lastAxes.TryGetValue(b, out last); return GetAxis(b) != 0 && last == 0; }

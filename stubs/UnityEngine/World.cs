@@ -299,7 +299,7 @@ namespace UnityEngine
 			Type d = f.DeclaringType;
 			if (d == typeof(Object) || d == typeof(Component) || d == typeof(Behaviour) || d == typeof(MonoBehaviour)) return false;
 			if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
-			if (d.Namespace == "UnityEngine") return true;
+			if (d.Assembly == typeof(Object).Assembly) return true; // stand-ins keep their state in properties: copy it all
 			return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
 		}
 		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth = 0)
@@ -326,7 +326,13 @@ namespace UnityEngine
 				foreach (object x in (IList)v) n.Add(CopyValue(x, map, depth));
 				return n;
 			}
-			if (t.IsSerializable && depth < 8 && !(v is Delegate) && t.GetConstructor(Type.EmptyTypes) != null)
+			if (v is IDictionary d && t.GetConstructor(Type.EmptyTypes) != null)
+			{
+				var n = (IDictionary)Activator.CreateInstance(t);
+				foreach (DictionaryEntry e in d) n[CopyValue(e.Key, map, depth)] = CopyValue(e.Value, map, depth);
+				return n;
+			}
+			if (t.Assembly != typeof(object).Assembly && t.IsSerializable && depth < 8 && !(v is Delegate) && t.GetConstructor(Type.EmptyTypes) != null)
 			{
 				object n = Activator.CreateInstance(t);
 				CopyFields(v, n, map, depth + 1);
