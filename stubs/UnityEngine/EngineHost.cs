@@ -30,7 +30,7 @@ namespace UnityEngine
 			PlayerPrefs.Drop();
 			Screen.width = 1280; Screen.height = 720;
 			Application.quitRequested = false;
-			Camera.current = null;
+			Camera.current = null; pressed = null;
 			Physics.Reset();
 			GUI.color = Color.white; GUI.enabled = true; GUI.depth = 0;
 			Debug.Logs.Clear(); Debug.Errors.Clear();
