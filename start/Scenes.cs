@@ -42,7 +42,7 @@ public static partial class Scenes
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
-	static GameObject Tagged(string name, string tag)
+	public static GameObject Tagged(string name, string tag)
 	{
 		var go = new GameObject(name);
 		go.tag = tag;
@@ -116,11 +116,5 @@ public static partial class Scenes
 		var panel = Child<LoadingPanelController>(root, "LoadingPanel");
 		panel.progressbar = game.loadingProgress;
 		panel.hintLabel = Child<UILabel>(panel.gameObject, "HintLabel");
-	}
-
-	static void MainMenuScene()
-	{
-		var hud = Tagged("HUDRoot", "HUDRoot");
-		hud.AddComponent<MainMenuUIController>();
 	}
 }
