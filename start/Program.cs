@@ -9,6 +9,7 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		float limit = args.Length > 0 ? float.Parse(args[0], System.Globalization.CultureInfo.InvariantCulture) : 30f;
+		EngineHost.SceneLoaded += name => Console.WriteLine("Scene loaded: " + name);
 		Scenes.Install();
 		Application.LoadLevel(Scenes.List[0]);
 		float t = 0f;

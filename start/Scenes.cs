@@ -105,6 +105,7 @@ public static partial class Scenes
 		loading.loadingController = Child<LoadingPanelController>(hud, "LoadingPanel");
 		loading.loadingController.progressbar = Child<UIProgressBar>(loading.loadingController.gameObject, "Progress");
 		loading.loadingController.hintLabel = Child<UILabel>(loading.loadingController.gameObject, "Hint");
+		loading.loadingController.gameObject.SetActive(false);
 	}
 
 	static void LoadingScreenNew()

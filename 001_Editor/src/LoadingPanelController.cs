@@ -10,7 +10,7 @@ public class LoadingPanelController : MonoBehaviour
 	// Use this for initialization
 	void Start() 
 	{
-
+		SetHint();
 	}
 	// Update is called once per frame
 	void Update() 
