@@ -31,11 +31,11 @@ public class LoadingPanelController : MonoBehaviour
 
 	/// <summary>
 	/// Picks a loading tip key such as Message.LoadingHint2. Random.Range with ints excludes the
-	/// max, so with a count of 5 only tips 0 to 3 can appear.
+	/// max, so every tip from 0 to LoadingHintCount-1 can appear.
 	/// </summary>
 	private void SetHint()
 	{
-		int HintSeq = Random.Range(0,GameSetting.LoadingHintCount-1);
+		int HintSeq = Random.Range(0,GameSetting.LoadingHintCount);
 		
 		if(hintLabel != null)
 		{
