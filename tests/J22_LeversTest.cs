@@ -1,0 +1,105 @@
+using UnityEngine;
+using Xunit;
+
+// J22: the statue-base water puzzle. Seven water cubes raised by taps on their rise cubes; the lever checks 3,1,4,1,5,9,2.
+public class J22_LeversTest : HostTest
+{
+	SBaseLever lever;
+	WaterRiseUp[] rise = new WaterRiseUp[7];
+	SpikeTileScript spike;
+
+	static GameObject Box(string name, Vector3 pos)
+	{
+		var go = new GameObject(name);
+		go.SetActive(false);
+		go.transform.position = pos;
+		go.AddComponent<BoxCollider>();
+		return go;
+	}
+
+	void BuildScene()
+	{
+		Cutscenes.cutscene = false;
+		DestroyScript.playerhealth = 1f;
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		cam.transform.position = new Vector3(0, 0, -10);
+		var statues = new StatueBaseWaterScript[7];
+		for (int i = 0; i < 7; i++)
+		{
+			var s = new GameObject("statue" + i);
+			s.SetActive(false);
+			statues[i] = s.AddComponent<StatueBaseWaterScript>();
+			statues[i].level = "0";
+			var marks = new Transform[10];
+			for (int n = 0; n < 10; n++) { marks[n] = new GameObject("level" + n).transform; marks[n].localPosition = new Vector3(0, n * 0.1f, 0); }
+			var st = statues[i];
+			st.level0 = marks[0]; st.level1 = marks[1]; st.level2 = marks[2]; st.level3 = marks[3]; st.level4 = marks[4];
+			st.level5 = marks[5]; st.level6 = marks[6]; st.level7 = marks[7]; st.level8 = marks[8]; st.level9 = marks[9];
+			s.SetActive(true);
+			var r = Box("rise" + i, new Vector3(i * 1.5f - 4.5f, 2, 0));
+			rise[i] = r.AddComponent<WaterRiseUp>();
+			rise[i].script = statues[i];
+			r.SetActive(true);
+		}
+		var tile = new GameObject("spiketile");
+		spike = tile.AddComponent<SpikeTileScript>();
+		var go = Box("lever", new Vector3(0, -2, 0));
+		go.AddComponent<Animation>();
+		go.AddComponent<PuzzleElementController>().puzzleID = 122;
+		lever = go.AddComponent<SBaseLever>();
+		lever.s1 = statues[0]; lever.s2 = statues[1]; lever.s3 = statues[2]; lever.s4 = statues[3];
+		lever.s5 = statues[4]; lever.s6 = statues[5]; lever.s7 = statues[6];
+		lever.initial = new GameObject("initial").transform;
+		lever.spikes = new[] { spike };
+		lever.player = new GameObject("player").transform;
+		lever.player.position = new Vector3(0, -2, -3);
+		lever.reward1 = new GameObject("reward1"); lever.reward1.SetActive(false);
+		lever.reward2 = new GameObject("reward2"); lever.reward2.SetActive(false);
+		lever.lookobject = new GameObject("look");
+		go.SetActive(true);
+		EngineHost.Step();
+	}
+
+	void SetLevels(params int[] levels)
+	{
+		for (int i = 0; i < 7; i++)
+			while (int.Parse(rise[i].script.level) < levels[i]) EngineHost.Tap(rise[i].gameObject);
+	}
+
+	static bool Solved => Singleton<ProfileManager>.Instance.userProfile.SolvedPuzzleIdList.Contains(122);
+
+	[Fact]
+	public void LeverOpensWhenTheWaterReadsPi()
+	{
+		BuildScene();
+		SetLevels(3, 1, 4, 1, 5, 9, 2);
+		EngineHost.Tap(lever.gameObject);
+		Assert.True(Solved);
+		Assert.True(lever.reward1.activeSelf && lever.reward2.activeSelf && Cutscenes.cutscene);
+		Assert.Equal(1f, DestroyScript.playerhealth);
+		Cutscenes.cutscene = false;
+	}
+
+	[Fact]
+	public void WrongLevelsHurtAndRaiseTheSpikesThenTheLeverRearms()
+	{
+		BuildScene();
+		SetLevels(3, 1, 4, 1, 5, 9, 3);
+		EngineHost.Tap(lever.gameObject);
+		Assert.False(Solved);
+		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
+		Assert.Equal(Time.time, spike.risetime, 1);
+		EngineHost.Tap(lever.gameObject);	// still swinging: ignored
+		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
+		EngineHost.Run(1.5f);
+		rise[6].script.level = "2";
+		lever.player.position = new Vector3(0, -2, -6);	// out of reach
+		EngineHost.Tap(lever.gameObject);
+		Assert.False(Solved);
+		lever.player.position = new Vector3(0, -2, -3);
+		EngineHost.Tap(lever.gameObject);
+		Assert.True(Solved);
+		Cutscenes.cutscene = false;
+	}
+}
