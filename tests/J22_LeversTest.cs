@@ -102,4 +102,43 @@ public class J22_LeversTest : HostTest
 		Assert.True(Solved);
 		Cutscenes.cutscene = false;
 	}
+
+	// The keyhole re-raises the gate's one-frame open flag each frame after the key turn, so the gates travel all the way.
+	[Fact]
+	public void DemonGateAsksForTheKeyThenSwingsOpen()
+	{
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		cam.transform.position = new Vector3(0, 0, -4);
+		var inv = new GameObject("invmanager");
+		inv.SetActive(false);
+		var im = inv.AddComponent<InventoryManager>();
+		im.inventoryitems = new GameObject[2];
+		for (int i = 0; i < 2; i++) { im.inventoryitems[i] = new GameObject("slot" + i); im.inventoryitems[i].AddComponent<UISprite>().spriteName = "Button"; }
+		im.key1 = new GameObject("key1"); im.inventory = new GameObject("inventory"); im.invarr = new GameObject("invarr");
+		var go = Box("gate", Vector3.zero);
+		var gate = go.AddComponent<DemonGateOpenExt>();
+		gate.invmanager = inv; gate.cam = cam;
+		gate.gate1 = new GameObject("g1"); gate.gate1move = new GameObject("g1m"); gate.gate1move.transform.position = new Vector3(-2, 0, 0);
+		gate.gate2 = new GameObject("g2"); gate.gate2move = new GameObject("g2m"); gate.gate2move.transform.position = new Vector3(2, 0, 0);
+		gate.usekeypopup = new GameObject("use"); gate.usekeypopup.SetActive(false);
+		gate.nokeypopup = new GameObject("nokey"); gate.nokeypopup.SetActive(false);
+		gate.key = new GameObject("holekey"); gate.key.SetActive(false);
+		gate.keyhole = new GameObject("keyhole");
+		var hole = gate.keyhole.AddComponent<DemonGateKeyHole>();
+		hole.key = gate.key; hole.door = go;
+		go.SetActive(true);
+		EngineHost.Tap(go);
+		Assert.True(gate.nokeypopup.activeSelf && !gate.usekeypopup.activeSelf);
+		im.inventoryitems[0].GetComponent<UISprite>().spriteName = "key";
+		EngineHost.Tap(go);
+		Assert.True(gate.usekeypopup.activeSelf);
+		gate.ClickedYes();
+		Assert.Equal("Button", im.inventoryitems[0].GetComponent<UISprite>().spriteName);
+		EngineHost.Run(4.8f);
+		Assert.Equal(0f, gate.gate1.transform.position.x, 2);
+		EngineHost.Run(4.4f);
+		Assert.InRange(gate.gate1.transform.position.x, -2f, -1.9f);
+		Assert.InRange(gate.gate2.transform.position.x, 1.9f, 2f);
+	}
 }
