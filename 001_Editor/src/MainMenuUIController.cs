@@ -100,6 +100,7 @@ public class MainMenuUIController : MonoBehaviour {
     public void InitGameEnvironment()
     {
         Singleton<ProfileManager>.Instance.Init();
+        Singleton<ProfileManager>.Instance.userProfile.LanguageIndex = GameUtil.SwitchLanguage(Singleton<ProfileManager>.Instance.userProfile.LanguageIndex);
         if (Debug.isDebugBuild)
         {
             Debug.Log(GlobalController.LanguageList[Singleton<ProfileManager>.Instance.userProfile.LanguageIndex]);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Every handler here has an empty body, so clicks change nothing.
+/// The start panel's buttons: play goes to the loading scene, profile and option open their panels.
 /// </summary>
 public class StartPanelController : MonoBehaviour {
 		
@@ -17,14 +17,17 @@ public class StartPanelController : MonoBehaviour {
 	
 	public void NewGameButtonClicked()
 	{
+		MainMenuUIController.GetInstance().StartGamePlay();
+		Application.LoadLevel("LoadingScreenNew");
 	}
 	
 	public void ProfileButtonCliked()
 	{
-		
+		MainMenuUIController.GetInstance().GotoMenu(MainMenuUIController.MenuID.menu_createprofilepanel);
 	}
 	
 	public void OptionButtonClicked()
 	{
+		MainMenuUIController.GetInstance().GotoMenu(MainMenuUIController.MenuID.menu_optionpanel);
 	}
 }
