@@ -19,6 +19,13 @@ public static partial class Scenes
 		return panel.gameObject.AddComponent<T>();
 	}
 
+	static AudioSource Audio(GameObject parent, string name)
+	{
+		var source = Child<AudioSource>(parent, name);
+		source.clip = Resources.Load<AudioClip>(name);
+		return source;
+	}
+
 	static GameObject Root(string name, string tag)
 	{
 		var go = Tagged(name, tag);
@@ -30,11 +37,11 @@ public static partial class Scenes
 	{
 		var sound = Root("SoundManager", "SoundManager");
 		var sm = sound.AddComponent<SoundManager>();
-		sm.menuBGAudio = Child<AudioSource>(sound, "MenuBG");
-		sm.introAudio = Child<AudioSource>(sound, "IntroBG");
-		sm.buttonClickAudio = Child<AudioSource>(sound, "ButtonClick");
-		sm.windowShowAudio = Child<AudioSource>(sound, "WindowShow");
-		sm.windowCloseAudio = Child<AudioSource>(sound, "WindowClose");
+		sm.menuBGAudio = Audio(sound, "MenuBG");
+		sm.introAudio = Audio(sound, "IntroBG");
+		sm.buttonClickAudio = Audio(sound, "ButtonClick");
+		sm.windowShowAudio = Audio(sound, "WindowShow");
+		sm.windowCloseAudio = Audio(sound, "WindowClose");
 
 		var dialog = Root("DialogPanel", "DialogPanel");
 		var dc = dialog.AddComponent<DialogPanelController>();
