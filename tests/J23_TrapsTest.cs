@@ -1,0 +1,97 @@
+using UnityEngine;
+using Xunit;
+
+// The player "FP" (a CharacterController) walks into trap triggers; health is DestroyScript.playerhealth.
+public class J23_TrapsTest : HostTest
+{
+	internal static GameObject Player(string name, Vector3 at)
+	{
+		var fp = new GameObject(name);
+		fp.AddComponent<CharacterController>();
+		fp.transform.position = at;
+		return fp;
+	}
+
+	internal static GameObject Zone(string name, Vector3 at, Vector3 size)
+	{
+		var go = new GameObject(name);
+		go.SetActive(false);
+		var box = go.AddComponent<BoxCollider>();
+		box.isTrigger = true; box.size = size;
+		go.transform.position = at;
+		return go;
+	}
+
+	[Fact]
+	public void SpikesHurtOnEntryAndEverySecondUntilThePlayerStepsOff()
+	{
+		DestroyScript.playerhealth = 1f;
+		var spikes = Zone("spikes", Vector3.zero, new Vector3(2, 1, 2));
+		spikes.AddComponent<Animation>();
+		spikes.AddComponent<SpikeTrapScript>();
+		spikes.SetActive(true);
+		var fp = Player("FP", new Vector3(0, 0, -5));
+		EngineHost.Step();
+		Assert.Equal(1f, DestroyScript.playerhealth, 3);
+
+		fp.GetComponent<CharacterController>().Move(new Vector3(0, 0, 5));
+		EngineHost.Step();
+		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
+		Assert.True(spikes.animation.IsPlaying("C4D Animation Take"));
+		EngineHost.Run(1.1f);
+		Assert.Equal(0.65f, DestroyScript.playerhealth, 3);
+
+		fp.transform.position = new Vector3(0, 0, 5);
+		EngineHost.Run(2f);
+		Assert.Equal(0.65f, DestroyScript.playerhealth, 3);
+	}
+
+	[Fact]
+	public void HookTrapSpringsOnceAndHealthStopsAtZero()
+	{
+		DestroyScript.playerhealth = 0.7f;
+		var trap = Zone("hooks", Vector3.zero, Vector3.one * 2);
+		var t = trap.AddComponent<TrapScript>();
+		t.rgbd = new GameObject("body").AddComponent<Rigidbody>();
+		t.rgbd.isKinematic = true;
+		t.t1 = new GameObject("h1").AddComponent<TrapHooks>();
+		t.t2 = new GameObject("h2").AddComponent<TrapHooks>();
+		t.t1.target = t.t2.target = new GameObject("shut").transform;
+		trap.SetActive(true);
+		var fp = Player("FP", Vector3.zero);
+		EngineHost.Step();
+		Assert.Equal(0.2f, DestroyScript.playerhealth, 3);
+		Assert.True(t.t1.hooked && t.t2.hooked && !t.rgbd.isKinematic);
+
+		fp.transform.position = Vector3.forward * 9; EngineHost.Step();
+		fp.transform.position = Vector3.zero; EngineHost.Step();
+		Assert.Equal(0.2f, DestroyScript.playerhealth, 3);
+	}
+
+	[Fact]
+	public void SlideRockIsDodgedByTappingTheMarkerFirst()
+	{
+		var cam = new GameObject("cam"); cam.tag = "MainCamera"; cam.AddComponent<Camera>();
+		var slide = Player("SlideCamera", new Vector3(0, 0, 20));
+		foreach (bool tap in new[] { false, true })
+		{
+			DestroyScript.playerhealth = 1f;
+			var marker = new GameObject("tap"); marker.SetActive(false);
+			marker.AddComponent<BoxCollider>(); marker.AddComponent<MeshRenderer>();
+			var ext = marker.AddComponent<TaphereExt>(); ext.scam = slide;
+			marker.transform.position = new Vector3(0, 0, 10);
+			marker.SetActive(true);
+			var rock = Zone("rock", new Vector3(0, 0, 40), Vector3.one);
+			rock.AddComponent<WpRockScript>().tapext = ext;
+			rock.SetActive(true);
+			EngineHost.Step();
+			if (tap) EngineHost.Tap(marker);
+			slide.transform.position = rock.transform.position;
+			EngineHost.Step();
+			Assert.Equal(tap ? 1f : 0.9f, DestroyScript.playerhealth, 3);
+			slide.transform.position = new Vector3(0, 0, 20);
+			Object.DestroyImmediate(rock); Object.DestroyImmediate(marker);
+		}
+		Time.timeScale = 1;
+	}
+}

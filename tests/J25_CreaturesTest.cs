@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+// Creatures: the player "FP" walks into their zone; they chase, and the attack animation's event bites.
+public class J25_CreaturesTest : HostTest
+{
+	[Fact]
+	public void WolfChasesThePlayerInItsZoneAndBites()
+	{
+		DestroyScript.playerhealth = 1f;
+		var fp = J23_TrapsTest.Player("FP", new Vector3(0, 0, 30));
+		var wolf = new GameObject("wolf"); wolf.SetActive(false);
+		var agent = wolf.AddComponent<NavMeshAgent>();
+		var anim = wolf.AddComponent<Animator>();
+		var bite = wolf.AddComponent<AnimalCausingDamageScript>();
+		bite.PatrollingDoggyOneGameObject = wolf;
+		bite.PatrollingDoggyTwoGameObject = bite.PatrollingDoggyThreeGameObject = bite.PatrollingDoggyFourGameObject = new GameObject("farDog");
+		bite.PatrollingDoggyTwoGameObject.transform.position = Vector3.one * 100;
+		bite.FPlayer = fp;
+		wolf.SetActive(true);
+		var zone = J23_TrapsTest.Zone("wolfZone", new Vector3(0, 0, 15), new Vector3(20, 4, 20));
+		var ai = zone.AddComponent<WolfAIScript>();
+		ai.playersTransform = fp.transform; ai.wolfGameObject = wolf; ai.wolfNavMeshAgent = agent; ai.wolfAnimator = anim;
+		var wp = new GameObject("wp"); wp.transform.position = new Vector3(-5, 0, 0);
+		ai.wayPointsForWildWolf = new[] { wp.transform };
+		ai.wayPointsForWildWolfTempStorage = new[] { new GameObject("wp2").transform };
+		zone.SetActive(true);
+		EngineHost.Run(0.5f);
+		Assert.True(wolf.transform.position.x < -1f);
+
+		fp.transform.position = new Vector3(0, 0, 15);
+		EngineHost.Step(); EngineHost.Step();
+		Assert.Equal(10f, agent.speed);
+		EngineHost.Run(2f);
+		Assert.True(Vector3.Distance(wolf.transform.position, fp.transform.position) <= 3f);
+		Assert.False(agent.enabled);
+		Assert.True(anim.GetBool("isAttack"));
+		wolf.SendMessage("PatrollingDoggyOneCausingDamageEvent", 1f);
+		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
+		AnimalCausingDamageScript.PatrollingDoggyOneDamageValue = 0f;
+	}
+}
