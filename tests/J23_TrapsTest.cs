@@ -94,4 +94,40 @@ public class J23_TrapsTest : HostTest
 		}
 		Time.timeScale = 1;
 	}
+
+	[Fact]
+	public void TrolleyRollsOnTheLeverAndTheHangingSpiderHurtsOnce()
+	{
+		DestroyScript.playerhealth = 1f;
+		var cam = new GameObject("cam"); cam.tag = "MainCamera"; cam.AddComponent<Camera>();
+		var lever = new GameObject("lever"); lever.SetActive(false);
+		lever.AddComponent<BoxCollider>();
+		var tl = lever.AddComponent<TrolleyLever>(); tl.anim = lever.AddComponent<Animation>();
+		lever.transform.position = new Vector3(0, 0, 5);
+		var trolley = Zone("trolley", new Vector3(0, 0, 10), Vector3.one);
+		trolley.AddComponent<Rigidbody>().isKinematic = true;
+		trolley.AddComponent<SpidercollisionDetection>();
+		var tw = tl.trolley = trolley.AddComponent<TrolleyWaypointMovement>(); tw.anim = tl.anim;
+		var wp0 = new GameObject("wp0").transform; wp0.position = new Vector3(0, 0, 10);
+		var wp1 = new GameObject("wp1").transform; wp1.position = new Vector3(0, 0, 13);
+		tw.waypoints = new[] { wp0, wp1 };
+		var spider = new GameObject("510 _ killer Spider-Animated"); spider.SetActive(false);
+		spider.AddComponent<BoxCollider>(); spider.AddComponent<Animation>();
+		var ss = spider.AddComponent<SpiderSystemScript>();
+		(ss.tip = new GameObject("tip").transform).position = new Vector3(0, 0, 12);
+		ss.web = new GameObject("web").transform; ss.targetscale = Vector3.one * 3; ss.speed = 2;
+		trolley.SetActive(true); spider.SetActive(true); lever.SetActive(true);
+		EngineHost.Step();
+		EngineHost.Press(new Vector2(640, 360)); EngineHost.Step();
+		EngineHost.Release(new Vector2(640, 360)); EngineHost.Step();
+		Assert.Equal("front", TrolleyLever.movement);
+		Assert.True(tl.anim.IsPlaying("LeverMidToFront"));
+		EngineHost.Run(0.8f);
+		Assert.Equal(new Vector3(0, 0, 10), trolley.transform.position);
+		EngineHost.Run(4f);
+		Assert.True(Vector3.Distance(wp1.position, trolley.transform.position) < 0.05f);
+		Assert.False(tw.forward);
+		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
+		TrolleyLever.movement = string.Empty;
+	}
 }

@@ -39,4 +39,47 @@ public class J25_CreaturesTest : HostTest
 		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
 		AnimalCausingDamageScript.PatrollingDoggyOneDamageValue = 0f;
 	}
+
+	static MoveBoar Boar(GameObject fp)
+	{
+		var boar = new GameObject("boar"); boar.SetActive(false);
+		boar.AddComponent<CharacterController>(); boar.AddComponent<Animation>();
+		var m = boar.AddComponent<MoveBoar>();
+		m.boar = boar; m.player = fp;
+		m.playAnim = boar.AddComponent<BoarAnim>(); m.hurtAnim = boar.AddComponent<HurtBoar>();
+		m.movePos1 = new GameObject("p1"); m.movePos2 = new GameObject("p2"); m.movePos3 = new GameObject("p3"); m.movePos4 = new GameObject("p4");
+		m.movePos1.transform.position = new Vector3(0, 0, -8);
+		boar.SetActive(true);
+		return m;
+	}
+
+	[Fact]
+	public void BoarBitesOncePerAttackClipAndADeadBoarOnlyDies()
+	{
+		DestroyScript.playerhealth = 1f;
+		var fp = J23_TrapsTest.Player("FP", new Vector3(0, 0, 10));
+		var m = Boar(fp);
+		EngineHost.Step();
+		Assert.True(m.seePlayer);
+		Assert.Equal(3f, m.speed);
+		EngineHost.Run(2.5f);
+		Assert.True(m.canAttack);
+		Assert.Equal("attack", m.playAnim.anim);
+		float afterFirst = DestroyScript.playerhealth;
+		Assert.True(afterFirst < 1f);
+		EngineHost.Run(1f);
+		Assert.Equal(afterFirst - 0.1f, DestroyScript.playerhealth, 3);
+
+		Object.DestroyImmediate(m.gameObject);
+		DestroyScript.playerhealth = 1f;
+		m = Boar(fp);
+		m.hurtAnim.boarHealth = 0;
+		m.transform.position = fp.transform.position + Vector3.right * 2;
+		Vector3 at = m.transform.position;
+		EngineHost.Run(1f);
+		Assert.Equal(1f, DestroyScript.playerhealth);
+		Assert.Equal(at, m.transform.position);
+		Assert.True(m.playDeath);
+		Assert.Equal("death", m.playAnim.anim);
+	}
 }
