@@ -1,0 +1,90 @@
+using UnityEngine;
+using Xunit;
+
+// The telescope: a tap opens its view (TelescopeScript), drags turn it (RotateTelescope), aimed at the target it solves (TelescopeSolverScript).
+public class J20_LightAndOpticsTest : HostTest
+{
+	GameObject fp, telecam, scope, lens;
+
+	void BuildTelescope()
+	{
+		SwitchTelescopeView.telcam = false;
+		Cutscenes.cutscene = false;
+		fp = J18_SecretaryDeskTest.MainCamera();
+		var root = new GameObject("Telescope");
+		root.SetActive(false);
+		var ui = new GameObject("UI Root");
+		ui.transform.parent = root.transform;
+		var back = new GameObject("Back");
+		back.transform.parent = ui.transform;
+		ui.AddComponent<GameSceneUIManager>().backButtonScript = back.AddComponent<BackButtonScript>();
+		var trigger = back.AddComponent<UIEventTrigger>();
+		trigger.onClick.Add(new EventDelegate(back.GetComponent<BackButtonScript>(), "HideBackButton"));
+		telecam = new GameObject("TeleCam");
+		telecam.transform.parent = root.transform;
+		telecam.SetActive(false);
+		var tc = telecam.AddComponent<Camera>();
+		scope = new GameObject("TelescopeBody");
+		scope.transform.parent = root.transform;
+		scope.transform.position = new Vector3(0, 0, 5);
+		scope.AddComponent<BoxCollider>();
+		var ts = scope.AddComponent<TelescopeScript>();
+		ts.inventory = new GameObject("inventory"); ts.inventory.SetActive(false);
+		ts.inventorypopup = ts.inventory; ts.fp = fp; ts.telecam = tc;
+		lens = new GameObject("TelescopePivot");
+		lens.transform.parent = root.transform;
+		lens.AddComponent<RotateTelescope>().asrc = lens.AddComponent<AudioSource>();
+		lens.AddComponent<PuzzleElementController>().puzzleID = 420;
+		var solver = lens.AddComponent<TelescopeSolverScript>();
+		solver.y_rot = 330; solver.z_rot = 15; solver.range = 2;
+		solver.zoomin_sound = scope.AddComponent<AudioSource>();
+		solver.zoomin_sound.clip = Resources.Load<AudioClip>("zoomin");
+		solver.telescopeCamera = tc;
+		solver.selectCollider = scope.GetComponent<BoxCollider>();
+		solver.backButton = trigger;
+		root.SetActive(true);
+		EngineHost.Step();
+	}
+
+	// A one-finger drag of 30 frames, (dx, dy) pixels a frame.
+	static void Swipe(float dx, float dy)
+	{
+		var p = new Vector2(640, 200);
+		EngineHost.Press(p); EngineHost.Step();
+		for (int k = 0; k < 30; k++) { p += new Vector2(dx, dy); EngineHost.Drag(p); EngineHost.Step(); }
+		EngineHost.Release(p); EngineHost.Step();
+	}
+
+	[Fact]
+	public void AimingTheTelescopeSolvesItAndClosesTheView()
+	{
+		BuildTelescope();
+		EngineHost.Tap(scope);
+		Assert.True(SwitchTelescopeView.telcam);
+		Assert.True(telecam.activeSelf);
+		Assert.False(fp.activeSelf);
+		Swipe(30, 5);
+		Assert.True(lens.GetComponent<TelescopeSolverScript>().isSolved);
+		Assert.Contains(420, Singleton<ProfileManager>.Instance.userProfile.SolvedPuzzleIdList);
+		EngineHost.Run(2f);
+		Assert.False(SwitchTelescopeView.telcam);
+		Assert.True(fp.activeSelf);
+		Assert.False(telecam.activeSelf);
+		Assert.False(scope.GetComponent<BoxCollider>().enabled);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void TheTelescopeTurnsOnlyInItsViewAndAWrongAimDoesNotSolve()
+	{
+		BuildTelescope();
+		Swipe(30, 5);
+		Assert.Equal(Quaternion.identity, lens.transform.localRotation);
+		EngineHost.Tap(scope);
+		Swipe(-30, 5);
+		Assert.InRange(lens.transform.localEulerAngles.y, 28f, 32f);
+		EngineHost.Run(2f);
+		Assert.False(lens.GetComponent<TelescopeSolverScript>().isSolved);
+		Assert.DoesNotContain(420, Singleton<ProfileManager>.Instance.userProfile.SolvedPuzzleIdList);
+	}
+}
