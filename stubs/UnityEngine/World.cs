@@ -73,6 +73,7 @@ namespace UnityEngine
 				if (nowActive)
 				{
 					if (!c.awoken) Wake(c);
+					else if (c is AudioSource) c.EngineAwake(); // playOnAwake plays on each enable
 					else if (c is MonoBehaviour mb && mb.enabledFlag) Call(mb, "OnEnable");
 				}
 				else if (c is MonoBehaviour mb && c.awoken)
@@ -80,6 +81,7 @@ namespace UnityEngine
 					if (mb.enabledFlag) Call(mb, "OnDisable");
 					StopCoroutines(mb, x => true);
 				}
+				else if (c is AudioSource a) a.Stop(); // a disabled source stops
 			}
 		}
 
