@@ -85,6 +85,7 @@ namespace UnityEngine
 		internal override Bounds LocalBox => new Bounds(center, new Vector3(radius * 2f, Math.Max(height, radius * 2f), radius * 2f));
 		public CollisionFlags Move(Vector3 motion)
 		{
+			if (!enabled) return CollisionFlags.None; // Unity: Move on a disabled controller does nothing
 			transform.position += motion;
 			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			return collisionFlags = CollisionFlags.Below;
