@@ -1028,6 +1028,12 @@ public class InventoryManager : MonoBehaviour
 					coin14.rigidbody.AddForce (1, 0, 1);
 					coin14.SetActive (true);
 					coincounter--;
+				} else if (inventoryitems [index].GetComponent<UISprite> ().spriteName == "BeachScroll") {
+					BeachScroll.transform.parent = null;
+					BeachScroll.transform.position = player.transform.position;
+					BeachScroll.rigidbody.isKinematic = false;
+					BeachScroll.rigidbody.AddForce (1, 0, 1);
+					BeachScroll.SetActive (true);
 				} else if (inventoryitems [index].GetComponent<UISprite> ().spriteName == "key7") {
 					key7.transform.parent = null;
 					key7.transform.position = player.transform.position;
@@ -1057,7 +1063,7 @@ public class InventoryManager : MonoBehaviour
 					for (i = coins.Length-1; i >= 0; i--) {
 						if (coins [i] != string.Empty) {
 							coins [i] = string.Empty;
-							inventoryitems [index].GetComponent<UISprite> ().spriteName = coins [i - 1];
+							if (i > 0) inventoryitems [index].GetComponent<UISprite> ().spriteName = coins [i - 1];
 							break;
 						}
 					}

@@ -256,15 +256,14 @@ public class InventoryObjectScript : MonoBehaviour {
                 InventoryManager.coin12selected = true;
 				AudioInventoryObj.coin = true;
             }
-			else if (this.name == "sword") {
+			else if (this.name == "Sword") {
                 InventoryManager.swordselected = true;
             }
 			else if (this.name == "beacharrow") {
                 InventoryManager.beacharrowselected = true;
             }
             else if (this.name == "key6") {
-                // key6 raises key5selected, so the inventory treats it as key5.
-                InventoryManager.key5selected = true;
+                InventoryManager.key6selected = true;
 				AudioInventoryObj.wrestlingkey = true;
             }
             else if (this.name == "coin13") {
@@ -272,8 +271,7 @@ public class InventoryObjectScript : MonoBehaviour {
 				AudioInventoryObj.coin = true;
             }
             else if (this.name == "coin14") {
-                // coin14 raises coin13selected, so both coins share one inventory flag.
-                InventoryManager.coin13selected = true;
+                InventoryManager.coin14selected = true;
 				AudioInventoryObj.coin = true;
             }
             else if (this.name == "BeachScroll") {
@@ -308,8 +306,7 @@ public class InventoryObjectScript : MonoBehaviour {
 	
 	/// <summary>
 	/// Any contact other than the player "FP" freezes non-key items in place; Axe, gemstone and
-	/// Sword stay dynamic. The check is on "Sword" while the pickup matches "sword", so names must
-	/// match exactly.
+	/// Sword stay dynamic.
 	/// </summary>
 	void OnCollisionEnter(Collision col) {
 		if(col.collider.name != "FP") {
