@@ -179,7 +179,8 @@ namespace UnityEngine
 		public Material sharedMaterial { get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; } set { sharedMaterials = new[] { value }; } }
 		public Material[] sharedMaterials { get { return mats ?? (mats = new[] { new Material { name = "Default-Material" } }); } set { mats = value; } }
 		public Material material { get { return materials.Length > 0 ? materials[0] : null; } set { sharedMaterial = value; } }
-		public Material[] materials { get { return sharedMaterials; } set { mats = value; } }
+		HashSet<Material> own; // as Unity: reading material(s) gives this renderer its own copy of a shared material, once
+		public Material[] materials { get { Material[] m = sharedMaterials; own = own ?? new HashSet<Material>(); for (int i = 0; i < m.Length; i++) if (m[i] != null && !own.Contains(m[i])) { m[i] = new Material(m[i]) { name = m[i].name + " (Instance)" }; own.Add(m[i]); } return m; } set { mats = value; } }
 		public Bounds bounds
 		{
 			get
