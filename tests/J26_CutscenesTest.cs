@@ -1,0 +1,87 @@
+using UnityEngine;
+using Xunit;
+
+public class J26_CutscenesTest : HostTest
+{
+	static GameObject Obj(string name, Vector3 at, bool active = true)
+	{
+		var g = new GameObject(name); g.transform.position = at; g.SetActive(active);
+		return g;
+	}
+
+	[Fact]
+	public void ACutsceneTurnsThePlayerToTheLookObjectAndEndsOnTime()
+	{
+		var player = Obj("Player", Vector3.zero, false);
+		var fp = Obj("FPCamera", Vector3.zero); fp.transform.parent = player.transform;
+		var c = player.AddComponent<Cutscenes>();
+		c.fpcam = fp; c.invarr = Obj("InventoryArrow", Vector3.zero);
+		player.SetActive(true);
+		Cutscenes.lookobject = Obj("Door", new Vector3(10, 0, 0));
+		Cutscenes.cutscenetime = 3f; Cutscenes.settime = true; Cutscenes.cutscene = true;
+		EngineHost.Run(2f);
+		Assert.True(Cutscenes.cutscene);
+		Assert.False(c.invarr.activeSelf);
+		float yaw = player.transform.eulerAngles.y;
+		EngineHost.Run(1.5f);
+		Assert.False(Cutscenes.cutscene);
+		Assert.True(c.invarr.activeSelf);
+		Assert.InRange(yaw, 30f, 90f); // turning toward the door on the right
+		Assert.InRange(fp.transform.localEulerAngles.x, 1f, 10f); // pitching toward 10 degrees
+	}
+
+	[Fact]
+	public void ACutsceneWaitsWhileTheFirstPersonCameraIsOff()
+	{
+		var player = Obj("Player", Vector3.zero, false);
+		var c = player.AddComponent<Cutscenes>();
+		c.fpcam = Obj("FPCamera", Vector3.zero, false); c.invarr = Obj("InventoryArrow", Vector3.zero);
+		player.SetActive(true);
+		Cutscenes.lookobject = Obj("Door", new Vector3(10, 0, 0));
+		Cutscenes.cutscenetime = 1f; Cutscenes.settime = true; Cutscenes.cutscene = true;
+		EngineHost.Run(2f);
+		Assert.True(Cutscenes.cutscene && Cutscenes.settime);
+		Assert.True(c.invarr.activeSelf);
+		Assert.Equal(0f, player.transform.eulerAngles.y, 3);
+		Cutscenes.cutscene = false;
+	}
+
+	[Fact]
+	public void TheBattleCamerasHandOverFromTheRomansToTheGothsAndTheSceneCloses()
+	{
+		MainCameraCutsceneScript.RomanArmyMainCameraOneDoneCheck = 0; controlfire.showbook = false;
+		var battle = Obj("BattleScene", Vector3.zero);
+		var roman = Obj("RomanCamera", Vector3.zero, false);
+		var m = roman.AddComponent<MainCameraCutsceneScript>();
+		m.RomanArmyCamera = roman; m.RomanArmyDisabledGroup = Obj("RomanArmy", Vector3.zero);
+		m.MainCameraPositionTwo = Obj("R2", new Vector3(0, 0, 30)); m.MainCameraPositionLast = Obj("RLast", new Vector3(0, 10, 30));
+		var goth = Obj("GothCamera", Vector3.zero, false);
+		goth.AddComponent<Camera>();
+		var g = goth.AddComponent<GothArmyMainCameraScript>();
+		m.GothArmyCamera = goth;
+		g.GothArmyEnabledOrDisabled = Obj("GothArmy", Vector3.zero, false);
+		g.MainCameraPositionTwo = Obj("G2", new Vector3(5, 0, 0)); g.MainCameraPositionLast = Obj("GLast", new Vector3(5, 5, 0));
+		g.battlescene = battle;
+		g.RomanArmySplitterCamera = Obj("RomanSplit", Vector3.zero, false); g.GothArmySplitterCamera = Obj("GothSplit", Vector3.zero, false);
+		g.RomanArmyEnabled = Obj("RomanOn", Vector3.zero, false); g.ConfrontationCamera = Obj("ConfrontCam", Vector3.zero, false);
+		g.GothConfrontationArmy = Obj("GothConfront", Vector3.zero, false); g.RomanConfrontationArmy = Obj("RomanConfront", Vector3.zero, false);
+		roman.SetActive(true);
+		EngineHost.Run(3.1f);
+		Assert.Equal(30f, roman.transform.localPosition.z, 3);
+		EngineHost.Run(5.3f); // four seconds to the last position, then 1.3 s of fade
+		Assert.Equal(new Vector3(0, 10, 30), roman.transform.localPosition);
+		Assert.False(roman.activeSelf || m.RomanArmyDisabledGroup.activeSelf);
+		Assert.True(goth.activeSelf && g.GothArmyEnabledOrDisabled.activeSelf);
+		EngineHost.Run(10.5f); // the goths' 3 + 4 s moves and 1.3 s of fade, then the splitter shot
+		Assert.Equal(new Vector3(5, 5, 0), goth.transform.localPosition);
+		Assert.False(goth.GetComponent<Camera>().enabled);
+		Assert.True(g.RomanArmySplitterCamera.activeSelf && g.GothArmySplitterCamera.activeSelf);
+		EngineHost.Run(4.5f); // 2 + 2 + 1.2 s later the confrontation
+		Assert.True(g.ConfrontationCamera.activeSelf);
+		Assert.False(g.RomanArmySplitterCamera.activeSelf);
+		EngineHost.Run(1.5f);
+		Assert.True(battle == null); // sixteen seconds after the goth camera starts
+		Assert.True(controlfire.showbook);
+		MainCameraCutsceneScript.RomanArmyMainCameraOneDoneCheck = 0; MegaBookControl.objectdestroid = false;
+	}
+}
