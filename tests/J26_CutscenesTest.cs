@@ -84,4 +84,30 @@ public class J26_CutscenesTest : HostTest
 		Assert.True(controlfire.showbook);
 		MainCameraCutsceneScript.RomanArmyMainCameraOneDoneCheck = 0; MegaBookControl.objectdestroid = false;
 	}
+
+	[Fact]
+	public void ATapOnACamSwitchEasesTheCameraThereButNotDuringTheIntroFlight()
+	{
+		var cam = Obj("Main Camera", Vector3.zero); cam.tag = "MainCamera"; cam.AddComponent<Camera>();
+		var holder = Obj("Scripts", Vector3.zero, false);
+		var anim = holder.AddComponent<CameraAnimation>(); anim.enabled = false;
+		var move = holder.AddComponent<MiniCastleChPaCamMove>(); move.enabled = false;
+		holder.SetActive(true);
+		var sw = Obj("SwitchA", new Vector3(0, 0, 5), false);
+		sw.AddComponent<BoxCollider>();
+		var a = sw.AddComponent<CamSwitchA>();
+		a.cam = cam; a.camPosA = Obj("PosA", new Vector3(3, 2, 1)); a.camAnim = anim; a.script = move;
+		a.chpaH = Obj("H", Vector3.zero); a.chpaV = Obj("V", Vector3.zero);
+		sw.SetActive(true);
+		anim.playCam = true;
+		EngineHost.Tap(sw);
+		Assert.False(a.lerpA);
+		anim.playCam = false; move.enabled = true;
+		EngineHost.Tap(sw);
+		Assert.True(a.lerpA);
+		Assert.False(move.enabled);
+		EngineHost.Run(5f);
+		Assert.True(a.gotoA);
+		Assert.Equal(new Vector3(3, 2, 1), cam.transform.position);
+	}
 }
