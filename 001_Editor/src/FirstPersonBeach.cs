@@ -624,9 +624,8 @@ private void TouchAndDrag()
 				if (Input.GetTouch (i).fingerId == mouseinputtouchindex) {	
 					
 					
-					//Reset joystick position if on that touch it says the joystick
-					//wasn't moved (cancelled touch)
-					if (Input.GetTouch (i).phase == TouchPhase.Canceled) {
+					//Reset joystick position when that touch is lifted
+					if (Input.GetTouch (i).phase == TouchPhase.Ended) {
 						mouseinputtouchindex = -1;
 						mouseinputselected = false;
 			 
