@@ -62,4 +62,55 @@ public class J21_BoxesTest : HostTest
 		Assert.True(box.aclock && box.clock);
 		Assert.False(box.bOpen || box.open || Solved || box.coin.enabled);
 	}
+
+	// The wood puzzle box rises to ylim in its view; out of it, its holder sinks back to where it stood.
+	[Fact]
+	public void WoodPuzzleHolderRisesInItsViewAndReturns()
+	{
+		FirstPersonView.wpcam = false;
+		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -5);
+		var holder = new GameObject("holder");
+		var go = new GameObject("WoodBox");
+		go.SetActive(false);
+		go.transform.parent = holder.transform;
+		go.transform.localPosition = new Vector3(0, 0.5f, 0);
+		var wp = go.AddComponent<WoodPuzzleScript>();
+		wp.col = go.AddComponent<BoxCollider>();
+		wp.parent = holder; wp.ylim = 1f;
+		wp.woodpuzzlecamera = new GameObject("wpcam"); wp.woodpuzzlecamera.SetActive(false);
+		wp.inventory = new GameObject("inventory"); wp.inventory.SetActive(false);
+		go.SetActive(true);
+		EngineHost.Tap(go);
+		Assert.True(FirstPersonView.wpcam && !wp.col.enabled);
+		Assert.Equal(0f, holder.transform.position.y, 3);
+		wp.woodpuzzlecamera.SetActive(true);
+		EngineHost.Run(3f);
+		Assert.InRange(holder.transform.position.y, 0.9f, 1f);
+		wp.woodpuzzlecamera.SetActive(false);
+		EngineHost.Run(8f);
+		Assert.InRange(holder.transform.position.y, 0f, 0.01f);
+		FirstPersonView.wpcam = false;
+	}
+
+	// The picture cubes are recorded row by row and each keeps its own place.
+	[Fact]
+	public void PictureCubesKeepTheirPlaces()
+	{
+		var root = new GameObject("cubes");
+		root.SetActive(false);
+		var main = root.AddComponent<PuzzleCubesMainClass>();
+		main.picCubes = new GameObject[9];
+		for (int i = 0; i < 9; i++)
+		{
+			main.picCubes[i] = new GameObject("cube" + i);
+			main.picCubes[i].transform.localPosition = new Vector3(i % 3, i / 3, 0);
+		}
+		root.SetActive(true);
+		EngineHost.Step();
+		var grid = PuzzleCubesMainClass.picCubesDataShufflePattern;
+		Assert.Equal("cube7", grid[2][1].nameofCube);
+		Assert.Equal(1, grid[2][1].col);
+		for (int i = 0; i < 9; i++)
+			Assert.Equal(new Vector3(i % 3, i / 3, 0), main.picCubes[i].transform.localPosition);
+	}
 }

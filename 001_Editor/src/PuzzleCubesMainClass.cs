@@ -55,8 +55,8 @@ for(int i = 0; i < picCubes.Length/3; i++){
 		}
 for(int i1 = 0; i1 < picCubes.Length/3; i1 ++){
 				for(int j1 = 0; j1 < picCubes.Length /3; j1++){
-					// temp1 is never incremented, so only picCubes[0] is moved here.
 					picCubes[temp1].transform.localPosition = picCubesDataOriginalPattern[i1][j1].cube.transform.localPosition;
+					temp1++;
 					
 			}
 		}

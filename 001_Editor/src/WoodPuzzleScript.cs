@@ -24,7 +24,7 @@ public class WoodPuzzleScript : MonoBehaviour {
 		}
 		else
 		{
-			parent.transform.position = Vector3.Lerp(transform.position, pos, Time.deltaTime);
+			parent.transform.position = Vector3.Lerp(parent.transform.position, pos, Time.deltaTime);
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(angles), Time.deltaTime);
 		}
 		
