@@ -87,4 +87,44 @@ public class J20_LightAndOpticsTest : HostTest
 		Assert.False(lens.GetComponent<TelescopeSolverScript>().isSolved);
 		Assert.DoesNotContain(420, Singleton<ProfileManager>.Instance.userProfile.SolvedPuzzleIdList);
 	}
+
+	// The sundial shows one trigger at a time: a click steps the animator and hides them all until the step's end event shows the next.
+	[Fact]
+	public void SundialStepsThroughItsTriggersToTheCoin()
+	{
+		var cam = J18_SecretaryDeskTest.MainCamera().GetComponent<Camera>();
+		var go = new GameObject("Sundial");
+		go.SetActive(false);
+		var sd = go.AddComponent<SundialPuzzleController>();
+		sd.puzzleAnimator = go.AddComponent<Animator>();
+		sd.puzzleCamera = cam;
+		sd.coinAnim = new GameObject("coin");
+		sd.triggerlist = new PuzzleTrigger[2];
+		sd.soundList = new AudioSource[2];
+		for (int i = 0; i < 2; i++)
+		{
+			var t = new GameObject("trigger" + i);
+			t.transform.position = cam.transform.position + cam.transform.forward * 5 + new Vector3(i * 2 - 1, 0, 0);
+			t.AddComponent<BoxCollider>();
+			sd.triggerlist[i] = t.AddComponent<PuzzleTrigger>();
+			sd.triggerlist[i].controller = sd; sd.triggerlist[i].index = i;
+			sd.soundList[i] = t.AddComponent<AudioSource>();
+		}
+		go.SetActive(true);
+		EngineHost.Step();
+		var t0 = sd.triggerlist[0].gameObject; var t1 = sd.triggerlist[1].gameObject;
+		Assert.True(t0.activeSelf && !t1.activeSelf && !sd.coinAnim.activeSelf);
+		EngineHost.Tap(t0);
+		Assert.Equal(1, sd.puzzleAnimator.GetInteger("state"));
+		Assert.False(t0.activeSelf || t1.activeSelf);
+		go.SendMessage("StepFinished", 1);
+		Assert.True(t1.activeSelf && !t0.activeSelf);
+		EngineHost.Tap(t1);
+		Assert.Equal(2, sd.puzzleAnimator.GetInteger("state"));
+		go.SendMessage("StepFinished", 2);
+		Assert.False(t0.activeSelf || t1.activeSelf || sd.isSolved);
+		go.SendMessage("SolvedPuzzle");
+		Assert.True(sd.isSolved && sd.coinAnim.activeSelf);
+		Assert.Empty(EngineHost.Errors);
+	}
 }
