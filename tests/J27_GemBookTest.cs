@@ -73,4 +73,39 @@ public class J27_GemBookTest : HostTest
 		Assert.Equal(7, InventoryManager.coincounter);
 		MegaBookClick.startmegabook = false;
 	}
+
+	static void DoubleClick(Vector2 at)
+	{
+		for (int i = 0; i < 2; i++) { EngineHost.Press(at); EngineHost.Step(); EngineHost.Release(at); EngineHost.Step(); }
+		EngineHost.Run(0.5f);
+	}
+
+	[Fact]
+	public void TheBookButtonShowsAfterTheFallAndADoubleClickZoomsInAndBackOut()
+	{
+		EngineHost.SetScenes(Scenes.List);
+		Application.LoadLevel("Tunnel"); EngineHost.Step();
+		var click = Node("BookButton", null, false).AddComponent<MegaBookClick>();
+		click.fallCam = Node("FallCam"); click.fallanimCam = Node("FallAnimCam", null, false);
+		click.fp = Node("FP", null, false);
+		click.gameObject.SetActive(true);
+		EngineHost.Step();
+		click.fallCam.SetActive(false); click.fp.SetActive(true); // the fall is over
+		EngineHost.Step();
+		Assert.True(click.gameObject.activeSelf && click.showed);
+
+		controlfire.showbook = true; MegaBookControl.zoomclicked = false;
+		var cam = Scenes.Tagged("Main Camera", "MainCamera").AddComponent<Camera>();
+		cam.transform.position = new Vector3(0, 2, 0);
+		cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+		Node("BookControl").AddComponent<MegaBookMouseControl>();
+		EngineHost.Step();
+		var topLeft = new Vector2(Screen.width * 0.25f, Screen.height * 0.75f);
+		DoubleClick(topLeft);
+		Assert.Equal(new Vector3(-0.46f, 0.8f, 0.33f), cam.transform.position);
+		Assert.True(MegaBookControl.zoomclicked); // page turns wait
+		DoubleClick(topLeft);
+		Assert.Equal(new Vector3(0, 2, 0), cam.transform.position);
+		Assert.False(MegaBookControl.zoomclicked);
+	}
 }

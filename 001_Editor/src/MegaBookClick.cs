@@ -20,7 +20,6 @@ public class MegaBookClick : MonoBehaviour {
 
     void Start ()
     {
-        gameObject.SetActive(false);
     }
 
     void Update()

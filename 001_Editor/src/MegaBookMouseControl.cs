@@ -145,7 +145,7 @@ public class MegaBookMouseControl : MonoBehaviour
 					if( x > 0.5f * screenWidth && x < 1 * screenWidth && y < 0.5f * screenheight  && y > 0.1f * screenheight){
 						fourthquad = true;
 					}
-					if(!MegaBookControl.iszoomed){
+					if(!MegaBookControl.zoomclicked){
 					
 							MegaBookControl.zoomclicked = true;
 							if(firstquad){
