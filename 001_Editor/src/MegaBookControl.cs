@@ -10,7 +10,6 @@ public class MegaBookControl : MonoBehaviour {
 	public static bool zoomin;
 	public static bool zoomout;
 	public static bool zoomclicked;
-	public static bool iszoomed;
 	public static bool objectdestroid;
 	public static float bookcollidertimer;
 }
