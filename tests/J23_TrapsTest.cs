@@ -130,4 +130,54 @@ public class J23_TrapsTest : HostTest
 		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
 		TrolleyLever.movement = string.Empty;
 	}
+
+	// The falling planks: a plank tapped (through the player's own camera) in slow motion costs 0.01 and breaks; a missed one costs 0.2.
+	[Fact]
+	public void TappedPlankBreaksTheFallAndAMissedOneHurts()
+	{
+		DestroyScript.playerhealth = 1f;
+		var fp = new GameObject("FP"); fp.SetActive(false);
+		fp.AddComponent<CharacterController>(); fp.AddComponent<AudioSource>();
+		var cam = new GameObject("cam"); cam.tag = "MainCamera"; cam.AddComponent<Camera>();
+		cam.transform.parent = fp.transform; cam.transform.localPosition = Vector3.up * 0.8f;
+		cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+		var f = fp.AddComponent<FallScript>();
+		f.gapwaypoints = new GameObject[6]; f.woodwaypoints = new GameObject[5]; f.taps = new GameObject[5];
+		var planks = new GameObject[2];
+		for (int i = 0; i < 6; i++)
+		{
+			(f.gapwaypoints[i] = new GameObject("gap" + i)).transform.position = Vector3.up * (21.5f - 4 * i);
+			if (i == 5) break;
+			(f.woodwaypoints[i] = new GameObject("wood" + i)).transform.position = Vector3.up * (19.5f - 4 * i);
+			f.taps[i] = new GameObject("tap" + i);
+		}
+		for (int i = 0; i < 2; i++)
+		{
+			planks[i] = J23_TrapsTest.Zone("plank" + i, Vector3.up * (20 - 4 * i), new Vector3(3, 0.5f, 3));
+			planks[i].tag = "Plank" + (i + 1);
+			planks[i].AddComponent<Rigidbody>().isKinematic = true;
+			planks[i].SetActive(true);
+		}
+		var wood = new GameObject("woodfall1"); wood.SetActive(false);
+		var wf = wood.AddComponent<WoodFall>();
+		(wf.break1 = new GameObject("b1")).AddComponent<AudioSource>(); wf.break2 = new GameObject("b2"); wf.break3 = new GameObject("b3");
+		wood.SetActive(true);
+		f.woodfall1sound = wood;
+		fp.transform.position = Vector3.up * 25;
+		fp.SetActive(true);
+		EngineHost.Step();
+		fp.transform.position = Vector3.up * 22; EngineHost.Step();
+		Assert.True(f.taps[0].activeSelf);
+		EngineHost.Tap(planks[0]);
+		Assert.False(f.taps[0].activeSelf);
+		fp.transform.position = Vector3.up * 20.8f; EngineHost.Step();
+		Assert.Equal(0.99f, DestroyScript.playerhealth, 3);
+		EngineHost.Run(1f);
+		Assert.True(wf.break1.activeSelf && !planks[0].rigidbody.isKinematic);
+
+		fp.transform.position = Vector3.up * 18; EngineHost.Step(); EngineHost.Step();
+		fp.transform.position = Vector3.up * 16.8f; EngineHost.Step();
+		Assert.Equal(0.79f, DestroyScript.playerhealth, 3);
+		Physics.gravity = new Vector3(0, -9.81f, 0);
+	}
 }

@@ -198,6 +198,7 @@ namespace UnityEngine
 			foreach (Collider c in LiveColliders())
 			{
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				if (c.bounds.Contains(ray.origin)) continue; // Unity: a ray starting inside a collider does not hit it
 				RaycastHit h;
 				if (c.Raycast(ray, out h, distance)) hits.Add(h);
 			}
