@@ -103,3 +103,148 @@ public class J18_SecretaryDeskTest : HostTest
 		Assert.Equal(first, tiles[0].transform.position);
 	}
 }
+
+// The pistol assembly: a part goes out at its stage, is picked in free orbit, and comes back.
+public class J18_SecretaryPistolTest : HostTest
+{
+	const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+	GameObject root, main, cam;
+
+	static void Zero(System.Type t, params string[] names)
+	{
+		foreach (var n in names) t.GetField(n, All).SetValue(null, 0);
+	}
+
+	GameObject Part(string name, Vector3 pos)
+	{
+		var g = new GameObject(name);
+		g.transform.parent = root.transform;
+		g.transform.position = pos;
+		g.transform.localScale = Vector3.one * 0.1f;
+		g.AddComponent<BoxCollider>();
+		g.AddComponent<AudioSource>();
+		return g;
+	}
+
+	// Inspector stand-in: the camera, the animator holder, and a waypoint for every other empty GameObject field.
+	void Wire(MonoBehaviour s)
+	{
+		foreach (var f in s.GetType().GetFields(All))
+			if (f.FieldType == typeof(GameObject) && f.GetValue(s) == null)
+			{
+				if (f.Name == "cam") { f.SetValue(s, cam); continue; }
+				if (f.Name == "animatorHolderSecretaryMain") { f.SetValue(s, main); continue; }
+				var p = new GameObject(f.Name); p.transform.parent = root.transform;
+				p.transform.localPosition = new Vector3(0, 0.1f, -0.4f);
+				f.SetValue(s, p);
+			}
+	}
+
+	void BuildRig()
+	{
+		foreach (var f in typeof(AnimatorControllerEventHandler).GetFields(BindingFlags.Public | BindingFlags.Static)) f.SetValue(null, 0f);
+		Zero(typeof(SecretaryCameraPositionHandlerScript), "secondPositionCoroutineCheck");
+		OrbitAroundTheHandleSecretaryCamera.OrbitState = 0;
+		OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;
+		root = new GameObject("Secretary");
+		root.SetActive(false);
+		main = new GameObject("SecretaryMain");
+		main.transform.parent = root.transform;
+		main.AddComponent<AnimatorControllerEventHandler>();
+		main.AddComponent<Animator>();
+		cam = J18_SecretaryDeskTest.MainCamera();
+		cam.transform.parent = root.transform;
+		Wire(cam.AddComponent<SecretaryCameraPositionHandlerScript>());
+		cam.AddComponent<OrbitAroundTheHandleSecretaryCamera>().target = new GameObject("Handle").transform;
+	}
+
+	[Fact]
+	public void PaddleDrawerAndPipesPartLeadToDrawerOneDone()
+	{
+		Zero(typeof(PistolPipesScript), "coroutineCheck", "coroutineCheck1", "drawerOneDoneCheck");
+		Zero(typeof(pipesPistolClickOnColliderScript), "objectwhat");
+		Zero(typeof(LowerDrawerC1Script), "internalCheck");
+		BuildRig();
+		var anim = main.GetComponent<Animator>();
+		var paddle = Part("LeftLowerPaddle", new Vector3(-0.3f, 0, 0));
+		Wire(paddle.AddComponent<LeftLowerPaddleScript>());
+		var drawer = Part("LowerDrawerC1", new Vector3(0.3f, 0, 0));
+		Wire(drawer.AddComponent<LowerDrawerC1Script>());
+		var pipes = Part("PistolPipes", new Vector3(0, -0.2f, 0.5f));
+		var pp = pipes.AddComponent<PistolPipesScript>();
+		Wire(pp);
+		pp.pistolPipesPermanent1.SetActive(false);
+		var pick = Part("pipesPick", new Vector3(0, 0, 0.5f));
+		Wire(pick.AddComponent<pipesPistolClickOnColliderScript>());
+		root.SetActive(true);
+		EngineHost.Step();
+
+		EngineHost.Tap(drawer);
+		Assert.False(anim.GetBool("LowerDrawerC1Pressed"));
+		EngineHost.Tap(paddle);
+		Assert.True(anim.GetBool("LeftLowerPaddlePressed"));
+		main.SendMessage("LeftLowerPaddleAnimationDone", 1f);
+		EngineHost.Run(3f);
+		EngineHost.Tap(drawer);
+		Assert.True(anim.GetBool("LowerDrawerC1Pressed"));
+		main.SendMessage("LowerDrawerC1", 2f);
+		EngineHost.Run(3f);
+		Assert.Equal(4, SecretaryCameraPositionHandlerScript.secondPositionCoroutineCheck);
+
+		EngineHost.Tap(pick);
+		Assert.True(pick.activeSelf);
+		EngineHost.Tap(pipes);
+		EngineHost.Run(10f);
+		Assert.Equal(3, OrbitAroundTheHandleSecretaryCamera.internalcheck);
+		EngineHost.Tap(pick);
+		Assert.Equal(1, pipesPistolClickOnColliderScript.objectwhat);
+		Assert.False(pick.activeSelf);
+		EngineHost.Run(12f);
+		Assert.Equal(1, PistolPipesScript.drawerOneDoneCheck);
+		Assert.True(pp.pistolPipesPermanent1.activeSelf);
+		Assert.False(pipes.activeSelf);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void TheRoundWoodCompletesThePistolAndOnlyThenItIsPickedUp()
+	{
+		Zero(typeof(PistolLowerRoundWoodScript), "coroutineCheck", "coroutineCheck1", "RoundWoodDoneCheck");
+		Zero(typeof(LowerRoundWoodColliderScript), "objectwhat");
+		Zero(typeof(PistolCompletionTouchDisappearForInventoryScript), "internalCheckInventory");
+		BuildRig();
+		var wood = Part("PistolLowerRoundWood", new Vector3(0, -0.2f, 0.5f));
+		var rw = wood.AddComponent<PistolLowerRoundWoodScript>();
+		Wire(rw);
+		var pick = rw.RoundWoodGameObject = Part("roundWoodPick", new Vector3(0, 0, 0.5f));
+		pick.SetActive(false);
+		Wire(pick.AddComponent<LowerRoundWoodColliderScript>());
+		var gun = Part("PickUpGun", new Vector3(0.2f, 0, 0.5f));
+		var pu = gun.AddComponent<PickUpGunPistolScript>();
+		Wire(pu);
+		var pc = root.AddComponent<PistolCompletionTouchDisappearForInventoryScript>();
+		Wire(pc);
+		pc.barrelGun.SetActive(false);
+		pc.pistolParts = pu.allparts = new[] { wood };
+		root.SetActive(true);
+		SecretaryCameraPositionHandlerScript.secondPositionCoroutineCheck = 28;
+		EngineHost.Step();
+
+		EngineHost.Tap(gun);
+		Assert.True(wood.activeSelf);
+		EngineHost.Tap(wood);
+		EngineHost.Run(12f);
+		Assert.True(pick.activeSelf);
+		Assert.Equal(3, OrbitAroundTheHandleSecretaryCamera.internalcheck);
+		EngineHost.Tap(pick);
+		Assert.Equal(13, LowerRoundWoodColliderScript.objectwhat);
+		EngineHost.Run(12f);
+		Assert.Equal(1, PistolLowerRoundWoodScript.RoundWoodDoneCheck);
+		Assert.False(wood.activeSelf);
+		Assert.True(pc.barrelGun.activeSelf);
+		wood.SetActive(true);
+		EngineHost.Tap(gun);
+		Assert.False(wood.activeSelf);
+		Assert.Empty(EngineHost.Errors);
+	}
+}
