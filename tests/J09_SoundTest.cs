@@ -23,6 +23,8 @@ public class J09_SoundTest : HostTest
 		Assert.Equal(0.5f, manager.menuBGAudio.volume);
 
 		// level sound: buses at the profile's volumes; an event flag plays its clip once and is cleared
+		foreach (var f in typeof(AudioInventoryObj).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+			if (f.FieldType == typeof(bool)) f.SetValue(null, false); // other scenes' sound flags
 		GameObject lvl = PlayScene.Obj("LevelAudio");
 		var events = lvl.AddComponent<AudioInventoryObj>();
 		PlayScene.Audio(lvl, false);
