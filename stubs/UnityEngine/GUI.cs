@@ -5,7 +5,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
 	public class GUIContent
 	{
 		public string text { get; set; } = "";
@@ -32,20 +31,10 @@ namespace UnityEngine
 		public TextAnchor alignment { get; set; }
 		public bool wordWrap { get; set; }
 		public bool richText { get; set; }
-		public bool stretchWidth { get; set; }
-		public bool stretchHeight { get; set; }
-		public float fixedWidth { get; set; }
-		public float fixedHeight { get; set; }
-		public ImagePosition imagePosition { get; set; }
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
-		public GUIStyleState hover { get; set; } = new GUIStyleState();
 		public GUIStyleState active { get; set; } = new GUIStyleState();
-		public GUIStyleState focused { get; set; } = new GUIStyleState();
-		public RectOffset padding { get; set; } = new RectOffset();
 		public RectOffset margin { get; set; } = new RectOffset();
 		public RectOffset border { get; set; } = new RectOffset();
-		public Vector2 CalcSize(GUIContent c) => new Vector2((c.text ?? "").Length * Math.Max(fontSize, 12) * 0.6f, Math.Max(fontSize, 12) * 1.2f);
-		public float CalcHeight(GUIContent c, float width) => Math.Max(fontSize, 12) * 1.2f;
 		public static implicit operator GUIStyle(string name) => new GUIStyle { name = name };
 	}
 	public class GUISkin : Object
@@ -54,11 +43,8 @@ namespace UnityEngine
 		public GUIStyle box { get; set; } = new GUIStyle();
 		public GUIStyle label { get; set; } = new GUIStyle();
 		public GUIStyle button { get; set; } = new GUIStyle();
-		public GUIStyle textField { get; set; } = new GUIStyle();
-		public GUIStyle textArea { get; set; } = new GUIStyle();
 		public GUIStyle toggle { get; set; } = new GUIStyle();
 		public GUIStyle window { get; set; } = new GUIStyle();
-		public GUIStyle GetStyle(string name) => new GUIStyle { name = name };
 	}
 
 	public static class GUI
@@ -66,11 +52,9 @@ namespace UnityEngine
 		internal static bool inOnGUI;
 		public static Color color { get; set; } = Color.white;
 		public static Color backgroundColor { get; set; } = Color.white;
-		public static Color contentColor { get; set; } = Color.white;
 		public static bool enabled { get; set; } = true;
 		public static bool changed { get; set; }
 		public static int depth { get; set; }
-		public static GUISkin skin { get; set; } = new GUISkin();
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static string tooltip { get; set; } = "";
 		// a press in this frame inside the rect (GUI y runs top-down)
@@ -99,24 +83,17 @@ namespace UnityEngine
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float imageAspect) { }
-		public static void DrawTextureWithTexCoords(Rect r, Texture image, Rect texCoords) { }
 		public static bool Toggle(Rect r, bool value, string text) => Clicked(r) ? !value : value;
 		public static bool Toggle(Rect r, bool value, string text, GUIStyle s) => Toggle(r, value, text);
 		public static bool Toggle(Rect r, bool value, Texture t) => Toggle(r, value, "");
 		public static string TextField(Rect r, string text) => text;
 		public static string TextField(Rect r, string text, int max) => text;
 		public static string TextField(Rect r, string text, GUIStyle s) => text;
-		public static string TextArea(Rect r, string text) => text;
 		public static float HorizontalSlider(Rect r, float v, float min, float max) => v;
-		public static float VerticalSlider(Rect r, float v, float min, float max) => v;
 		public static void BeginGroup(Rect r) { }
 		public static void BeginGroup(Rect r, GUIStyle s) { }
-		public static void EndGroup() { }
 		public static Vector2 BeginScrollView(Rect r, Vector2 pos, Rect view) => pos;
 		public static void EndScrollView() { }
-		public static void FocusControl(string name) { }
-		public static void SetNextControlName(string name) { }
-		public static void DragWindow() { }
 	}
 	public class GUILayoutOption { }
 	public static class GUILayout
@@ -132,24 +109,16 @@ namespace UnityEngine
 		public static string TextField(string text, params GUILayoutOption[] o) => text;
 		public static float HorizontalSlider(float v, float min, float max, params GUILayoutOption[] o) => v;
 		public static void Space(float pixels) { }
-		public static void FlexibleSpace() { }
 		public static void BeginHorizontal(params GUILayoutOption[] o) { }
 		public static void BeginHorizontal(GUIStyle s, params GUILayoutOption[] o) { }
-		public static void EndHorizontal() { }
 		public static void BeginVertical(params GUILayoutOption[] o) { }
 		public static void BeginVertical(GUIStyle s, params GUILayoutOption[] o) { }
-		public static void EndVertical() { }
 		public static void BeginArea(Rect r) { }
 		public static void BeginArea(Rect r, GUIStyle s) { }
-		public static void EndArea() { }
 		public static Vector2 BeginScrollView(Vector2 pos, params GUILayoutOption[] o) => pos;
 		public static void EndScrollView() { }
 		public static GUILayoutOption Width(float w) => new GUILayoutOption();
 		public static GUILayoutOption Height(float h) => new GUILayoutOption();
-		public static GUILayoutOption MinWidth(float w) => new GUILayoutOption();
-		public static GUILayoutOption MaxWidth(float w) => new GUILayoutOption();
-		public static GUILayoutOption ExpandWidth(bool e) => new GUILayoutOption();
-		public static GUILayoutOption ExpandHeight(bool e) => new GUILayoutOption();
 	}
 	public enum EventType { MouseDown = 0, MouseUp = 1, MouseDrag = 3, KeyDown = 4, KeyUp = 5, Repaint = 7, Layout = 8, Used = 12 }
 	public class Event
@@ -157,10 +126,7 @@ namespace UnityEngine
 		public static Event current => new Event { type = GUI.inOnGUI && Input.downFrame ? EventType.MouseDown : EventType.Repaint, mousePosition = new Vector2(Input.mouse.x, Screen.height - Input.mouse.y) };
 		public EventType type { get; set; }
 		public Vector2 mousePosition { get; set; }
-		public KeyCode keyCode { get; set; }
 		public int button { get; set; }
-		public bool isMouse => type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag;
-		public bool isKey => type == EventType.KeyDown || type == EventType.KeyUp;
 		public void Use() { type = EventType.Used; }
 	}
 
@@ -181,7 +147,6 @@ namespace UnityEngine
 		public Color color { get; set; } = Color.white;
 		public TextAnchor anchor { get; set; }
 		public TextAlignment alignment { get; set; }
-		public Vector2 pixelOffset { get; set; }
 		public float lineSpacing { get; set; } = 1f;
 		public float tabSize { get; set; } = 4f;
 		public bool richText { get; set; } = true;
@@ -199,21 +164,16 @@ namespace UnityEngine
 			return new Rect(x + i.x, y + i.y, s.x * Screen.width + i.width, s.y * Screen.height + i.height);
 		}
 	}
-	public class GUILayer : Behaviour { public GUIElement HitTest(Vector3 p) => null; }
 
 	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
 	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
 	public static class Handheld
 	{
-		public static bool use32BitDisplayBuffer { get; set; } = true;
 		public static bool PlayFullScreenMovie(string path) => true;
 		public static bool PlayFullScreenMovie(string path, Color bg) => true;
 		public static bool PlayFullScreenMovie(string path, Color bg, FullScreenMovieControlMode c) => true;
 		public static bool PlayFullScreenMovie(string path, Color bg, FullScreenMovieControlMode c, FullScreenMovieScalingMode s) { Debug.Log("Handheld.PlayFullScreenMovie: " + path + " (not played)"); return true; }
 		public static void Vibrate() { }
-		public static void StartActivityIndicator() { }
-		public static void StopActivityIndicator() { }
-		public static void ClearShaderCache() { }
 	}
 
 	public class WWW : IDisposable
@@ -226,26 +186,17 @@ namespace UnityEngine
 		public string url { get; private set; }
 		public bool isDone => true;
 		public float progress => 1f;
-		public float uploadProgress => 1f;
 		public string error => "not available";
 		public string text => "";
 		public byte[] bytes => new byte[0];
 		public int size => 0;
-		public Dictionary<string, string> responseHeaders => headers;
 		public Texture2D texture => new Texture2D(1, 1) { name = url };
-		public Texture2D textureNonReadable => texture;
-		public AudioClip audioClip => new AudioClip { name = url };
-		public AudioClip GetAudioClip(bool threeD) => audioClip;
-		public void LoadImageIntoTexture(Texture2D t) { }
 		public void Dispose() { }
-		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
 	}
 	public class WWWForm
 	{
 		public void AddField(string n, string v) { }
 		public void AddField(string n, int v) { }
-		public void AddBinaryData(string n, byte[] d) { }
 		public Dictionary<string, string> headers => new Dictionary<string, string>();
 		public byte[] data => new byte[0];
 	}
@@ -272,8 +223,6 @@ namespace UnityEngine
 		public void Set<T>(string field, T value) { }
 		public T GetStatic<T>(string field) => Empty<T>();
 		public void SetStatic<T>(string field, T value) { }
-		public IntPtr GetRawObject() => IntPtr.Zero;
-		public IntPtr GetRawClass() => IntPtr.Zero;
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) { } }
@@ -281,29 +230,6 @@ namespace UnityEngine
 	public static class AndroidJNI
 	{
 		public static int AttachCurrentThread() => 0;
-		public static int DetachCurrentThread() => 0;
-		public static IntPtr FindClass(string name) => IntPtr.Zero;
-		public static IntPtr GetStaticMethodID(IntPtr c, string n, string sig) => IntPtr.Zero;
-		public static IntPtr GetMethodID(IntPtr c, string n, string sig) => IntPtr.Zero;
-		public static string CallStaticStringMethod(IntPtr c, IntPtr m, jvalue[] args) => "";
-		public static string CallStringMethod(IntPtr o, IntPtr m, jvalue[] args) => "";
-		public static int CallStaticIntMethod(IntPtr c, IntPtr m, jvalue[] args) => 0;
-		public static bool CallStaticBooleanMethod(IntPtr c, IntPtr m, jvalue[] args) => false;
-		public static IntPtr CallStaticObjectMethod(IntPtr c, IntPtr m, jvalue[] args) => IntPtr.Zero;
-		public static IntPtr CallObjectMethod(IntPtr o, IntPtr m, jvalue[] args) => IntPtr.Zero;
-		public static string GetStringUTFChars(IntPtr s) => "";
-		public static IntPtr NewStringUTF(string s) => IntPtr.Zero;
-		public static void DeleteLocalRef(IntPtr o) { }
-		public static IntPtr ExceptionOccurred() => IntPtr.Zero;
-		public static void ExceptionClear() { }
-	}
-	public struct jvalue { public bool z; public int i; public long j; public float f; public double d; public IntPtr l; }
-	public static class AndroidJNIHelper
-	{
-		public static bool debug { get; set; }
-		public static jvalue[] CreateJNIArgArray(object[] args) => new jvalue[args == null ? 0 : args.Length];
-		public static IntPtr GetMethodID(IntPtr c, string n) => IntPtr.Zero;
-		public static IntPtr GetMethodID(IntPtr c, string n, string sig, bool isStatic) => IntPtr.Zero;
 	}
 }
 

@@ -7,21 +7,15 @@ namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum AnimationBlendMode { Blend, Additive }
-	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
 
 	public class AnimationClip : Object
 	{
 		public const float PlaceholderLength = 1f;
 		public float length { get; set; } = PlaceholderLength;
-		public float frameRate { get; set; } = 30f;
 		public WrapMode wrapMode { get; set; }
 		public AnimationClip() { }
 		public AnimationClip(float length, string name) { this.length = length; this.name = name; }
-		public void AddEvent(AnimationEvent e) { }
 	}
-	public class AnimationEvent { public string functionName { get; set; } public float time { get; set; } }
 
 	public class AnimationState
 	{
@@ -33,11 +27,9 @@ namespace UnityEngine
 		public float weight { get; set; } = 1f;
 		public int layer { get; set; }
 		public WrapMode wrapMode { get; set; }
-		public AnimationBlendMode blendMode { get; set; }
 		public bool enabled { get { return playing; } set { playing = value; } }
 		public float length => clip != null ? clip.length : AnimationClip.PlaceholderLength;
 		public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
-		public float normalizedSpeed { get { return length > 0 ? speed / length : 0; } set { speed = value * length; } }
 		public void AddMixingTransform(Transform t) { }
 		public void AddMixingTransform(Transform t, bool recursive) { }
 	}
@@ -48,8 +40,6 @@ namespace UnityEngine
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
-		public bool animatePhysics { get; set; }
-		public AnimationCullingType cullingType { get; set; }
 		public AnimationState this[string name] => State(name);
 		AnimationState State(string name)
 		{
@@ -80,9 +70,6 @@ namespace UnityEngine
 		public void CrossFade(string name) => Play(name);
 		public void CrossFade(string name, float fadeLength) => Play(name);
 		public void CrossFade(string name, float fadeLength, PlayMode mode) => Play(name, mode);
-		public AnimationState CrossFadeQueued(string name, float fade = 0.3f, QueueMode q = QueueMode.CompleteOthers, PlayMode mode = PlayMode.StopSameLayer) { Play(name, mode); return State(name); }
-		public AnimationState PlayQueued(string name, QueueMode q = QueueMode.CompleteOthers, PlayMode mode = PlayMode.StopSameLayer) { Play(name, mode); return State(name); }
-		public void Blend(string name, float targetWeight = 1f, float fadeLength = 0.3f) { AnimationState s = State(name); s.playing = true; s.weight = targetWeight; }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.playing = false; s.time = 0; } }
 		public void Stop(string name) { AnimationState s; if (states.TryGetValue(name, out s)) { s.playing = false; s.time = 0; } }
 		public void Rewind() { foreach (AnimationState s in states.Values) s.time = 0; }
@@ -92,8 +79,6 @@ namespace UnityEngine
 		public void AddClip(AnimationClip c, string name, int first, int last) => AddClip(c, name);
 		public void RemoveClip(string name) => states.Remove(name);
 		public void RemoveClip(AnimationClip c) { foreach (var p in new List<KeyValuePair<string, AnimationState>>(states)) if (p.Value.clip == c) states.Remove(p.Key); }
-		public AnimationClip GetClip(string name) { AnimationState s; return states.TryGetValue(name, out s) ? s.clip : (clip != null && clip.name == name ? clip : null); }
-		public int GetClipCount() => states.Count;
 		public IEnumerator GetEnumerator() => new List<AnimationState>(states.Values).GetEnumerator();
 		internal override void EngineUpdate(float dt)
 		{
@@ -115,22 +100,13 @@ namespace UnityEngine
 		public bool IsName(string name) => name == stateName || (stateName != null && stateName.EndsWith("." + name));
 		public float normalizedTime => normTime;
 		public float length => len;
-		public int nameHash => hash;
-		public int shortNameHash => hash;
 		public bool loop => false;
-		public bool IsTag(string tag) => false;
 	}
-	public class RuntimeAnimatorController : Object { }
-	public class Avatar : Object { }
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, object> pars = new Dictionary<string, object>();
 		string state = ""; float stateTime;
 		public float speed { get; set; } = 1f;
-		public bool applyRootMotion { get; set; }
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-		public Avatar avatar { get; set; }
-		public int layerCount => 1;
 		public static int StringToHash(string name) => name == null ? 0 : name.GetHashCode();
 		T Get<T>(string n) { object v; return pars.TryGetValue(n, out v) && v is T t ? t : default(T); }
 		public void SetBool(string n, bool v) => pars[n] = v;
@@ -138,7 +114,6 @@ namespace UnityEngine
 		public void SetFloat(string n, float v) => pars[n] = v;
 		public void SetFloat(string n, float v, float damp, float dt) => pars[n] = v;
 		public void SetTrigger(string n) => pars[n] = true;
-		public void ResetTrigger(string n) => pars[n] = false;
 		public bool GetBool(string n) => Get<bool>(n);
 		public int GetInteger(string n) => Get<int>(n);
 		public float GetFloat(string n) => Get<float>(n);
@@ -155,11 +130,6 @@ namespace UnityEngine
 		public void CrossFade(string s, float d) => Play(s);
 		public void CrossFade(string s, float d, int layer) => Play(s);
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { stateName = state, hash = StringToHash(state), len = AnimationClip.PlaceholderLength, normTime = stateTime / AnimationClip.PlaceholderLength };
-		public AnimatorStateInfo GetNextAnimatorStateInfo(int layer) => new AnimatorStateInfo { stateName = "", len = AnimationClip.PlaceholderLength };
-		public bool IsInTransition(int layer) => false;
-		public void SetLayerWeight(int layer, float w) { }
-		public float GetLayerWeight(int layer) => 1f;
-		public void Rebind() { }
 		public void Update(float dt) => EngineUpdate(dt);
 		internal override void EngineUpdate(float dt) { stateTime += dt * speed; }
 	}
@@ -168,13 +138,10 @@ namespace UnityEngine
 	{
 		public const float PlaceholderLength = 1f;
 		public float length { get; set; } = PlaceholderLength;
-		public int samples => (int)(length * frequency);
 		public int channels => 1;
 		public int frequency => 44100;
-		public bool isReadyToPlay => true;
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream) => new AudioClip { name = name, length = (float)lengthSamples / frequency };
 	}
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 	public enum AudioVelocityUpdateMode { Auto, Fixed, Dynamic }
 
 	public class AudioSource : Behaviour
@@ -184,33 +151,20 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
-		public bool ignoreListenerVolume { get; set; }
 		public bool ignoreListenerPause { get; set; }
-		public bool bypassEffects { get; set; }
-		public float panLevel { get; set; } = 1f;
-		public float pan { get; set; }
 		public float spread { get; set; }
-		public float dopplerLevel { get; set; } = 1f;
-		public float minDistance { get; set; } = 1f;
-		public float maxDistance { get; set; } = 500f;
 		public int priority { get; set; } = 128;
-		public AudioRolloffMode rolloffMode { get; set; }
 		public AudioVelocityUpdateMode velocityUpdateMode { get; set; }
 		public float time { get; set; }
-		public int timeSamples { get { return (int)(time * 44100); } set { time = value / 44100f; } }
 		public bool isPlaying => playing && !paused;
 		internal override void EngineAwake() { if (playOnAwake && clip != null && enabled) Play(); }
 		public void Play() { if (clip == null) return; playing = true; paused = false; time = 0; left = clip.length / Math.Max(0.01f, Math.Abs(pitch)); }
 		public void Play(ulong delay) => Play();
-		public void PlayDelayed(float delay) { Play(); left += delay; }
-		public void PlayScheduled(double t) => Play();
 		public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1f);
 		public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null && !playing) { playing = true; paused = false; left = Math.Max(left, c.length); } }
 		public void Stop() { playing = false; paused = false; time = 0; }
 		public void Pause() { if (playing) paused = true; }
-		public void UnPause() { paused = false; }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 p, float volume) { }
 		internal override void EngineUpdate(float dt)
@@ -229,10 +183,7 @@ namespace UnityEngine
 		public static bool pause { get; set; }
 		public AudioVelocityUpdateMode velocityUpdateMode { get; set; }
 	}
-	public class AudioReverbZone : Behaviour { }
-	public class AudioLowPassFilter : Behaviour { public float cutoffFrequency { get; set; } = 5000f; }
 
-	public enum ParticleSystemSimulationSpace { Local, World }
 	public class ParticleSystem : Component
 	{
 		bool playing, paused; float t;
@@ -241,22 +192,11 @@ namespace UnityEngine
 		public bool playOnAwake { get; set; } = true;
 		public float emissionRate { get; set; } = 10f;
 		public bool enableEmission { get; set; } = true;
-		public float startDelay { get; set; }
-		public float startSize { get; set; } = 1f;
-		public float startSpeed { get; set; } = 5f;
 		public float startLifetime { get; set; } = 5f;
-		public float startRotation { get; set; }
-		public Color startColor { get; set; } = Color.white;
-		public float gravityModifier { get; set; }
 		public float playbackSpeed { get; set; } = 1f;
-		public int maxParticles { get; set; } = 1000;
-		public ParticleSystemSimulationSpace simulationSpace { get; set; }
-		public uint randomSeed { get; set; }
 		public float time { get { return t; } set { t = value; } }
 		public bool isPlaying => playing && !paused;
-		public bool isPaused => paused;
 		public bool isStopped => !playing && !paused;
-		public int particleCount => isPlaying && enableEmission ? Math.Min(maxParticles, (int)(emissionRate * Math.Min(t, startLifetime))) : 0;
 		internal override void EngineAwake() { if (playOnAwake) Play(false); }
 		public void Play() => Play(true);
 		public void Play(bool withChildren) { playing = true; paused = false; t = 0; if (withChildren) foreach (ParticleSystem p in Children()) p.Play(false); }
@@ -268,7 +208,6 @@ namespace UnityEngine
 		public void Clear(bool withChildren) { t = 0; }
 		public void Simulate(float time) { t = time; }
 		public void Simulate(float time, bool withChildren, bool restart = true) { t = time; }
-		public void Emit(int count) { }
 		public bool IsAlive() => IsAlive(true);
 		public bool IsAlive(bool withChildren) { if (playing) return true; if (withChildren) foreach (ParticleSystem p in Children()) if (p.playing) return true; return false; }
 		IEnumerable<ParticleSystem> Children() { foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true)) if (p != this) yield return p; }

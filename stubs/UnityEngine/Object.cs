@@ -13,7 +13,6 @@ namespace UnityEngine
 		internal readonly int id = --nextId;
 		string objName = "";
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public HideFlags hideFlags { get; set; }
 		public int GetInstanceID() => id;
 		internal static bool Dead(Object o) => ReferenceEquals(o, null) || o.destroyed;
 		public static bool operator ==(Object a, Object b) { bool an = Dead(a), bn = Dead(b); return an || bn ? an && bn : ReferenceEquals(a, b); }
@@ -53,9 +52,7 @@ namespace UnityEngine
 		public static Object FindObjectOfType(Type t, bool includeInactive) => FindObjectOfType(t);
 	}
 
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public sealed class GameObject : Object
 	{
@@ -85,11 +82,6 @@ namespace UnityEngine
 		{
 			if (destroyed || selfActive == value) return;
 			World.WithActivity(transform, () => selfActive = value);
-		}
-		public void SetActiveRecursively(bool value)
-		{
-			if (destroyed) return;
-			World.WithActivity(transform, () => World.Walk(transform, g => g.selfActive = value));
 		}
 		public bool CompareTag(string t) => tag == t;
 
@@ -171,15 +163,6 @@ namespace UnityEngine
 		public static GameObject FindWithTag(string tag) { foreach (GameObject g in World.Objects()) if (g.tag == tag && g.activeInHierarchy) return g; return null; }
 		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
 		public static GameObject[] FindGameObjectsWithTag(string tag) { var l = new List<GameObject>(); foreach (GameObject g in World.Objects()) if (g.tag == tag && g.activeInHierarchy) l.Add(g); return l.ToArray(); }
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			var g = new GameObject(type.ToString());
-			g.AddComponent<MeshFilter>(); g.AddComponent<MeshRenderer>();
-			if (type == PrimitiveType.Sphere) g.AddComponent<SphereCollider>();
-			else if (type == PrimitiveType.Capsule) g.AddComponent<CapsuleCollider>();
-			else g.AddComponent<BoxCollider>();
-			return g;
-		}
 
 		// Unity 4 shortcuts
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
@@ -259,13 +242,11 @@ namespace UnityEngine
 					World.Call(mb, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled => enabledFlag && go != null && go.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		public bool useGUILayout { get; set; } = true;
 		public static void print(object message) => Debug.Log(message);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => World.StartCoroutine(this, routine, null);
@@ -276,14 +257,11 @@ namespace UnityEngine
 			if (!found) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			return r is IEnumerator e ? World.StartCoroutine(this, e, methodName) : null;
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 		public void StopCoroutine(string methodName) => World.StopCoroutines(this, c => c.methodName == methodName);
 		public void StopCoroutine(IEnumerator routine) => World.StopCoroutines(this, c => c.root == routine);
 		public void StopCoroutine(Coroutine routine) => World.StopCoroutines(this, c => c == routine);
-		public void StopAllCoroutines() => World.StopCoroutines(this, c => true);
 
 		public void Invoke(string methodName, float time) => World.AddInvoke(this, methodName, time, -1f);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => World.AddInvoke(this, methodName, time, repeatRate);
 		public void CancelInvoke() => World.CancelInvoke(this, null);
 		public void CancelInvoke(string methodName) => World.CancelInvoke(this, methodName);
 		public bool IsInvoking() => World.IsInvoking(this, null);
@@ -304,7 +282,6 @@ namespace UnityEngine
 	}
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)] public sealed class HideInInspector : Attribute { }

@@ -6,9 +6,7 @@ namespace UnityEngine
 {
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-	[Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
 	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
 
 	public class PhysicMaterial : Object { public float dynamicFriction { get; set; } public float staticFriction { get; set; } public float bounciness { get; set; } }
 
@@ -40,7 +38,6 @@ namespace UnityEngine
 			hit = new RaycastHit { point = ray.GetPoint(d), distance = d, normal = n, collider = this };
 			return true;
 		}
-		public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
 	}
 	public class BoxCollider : Collider
 	{
@@ -48,36 +45,16 @@ namespace UnityEngine
 		public Vector3 size { get; set; } = Vector3.one;
 		internal override Bounds LocalBox => new Bounds(center, size);
 	}
-	public class SphereCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-		internal override Bounds LocalBox => new Bounds(center, Vector3.one * radius * 2f);
-	}
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-		public float height { get; set; } = 2f;
-		public int direction { get; set; } = 1;
-		internal override Bounds LocalBox { get { Vector3 s = Vector3.one * radius * 2f; s[direction] = Math.Max(height, radius * 2f); return new Bounds(center, s); } }
-	}
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh { get; set; }
-		public bool convex { get; set; }
-		public bool smoothSphereCollisions { get; set; }
 	}
-	public class TerrainCollider : Collider { }
-	public class WheelCollider : Collider { }
 
 	public class CharacterController : Collider
 	{
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public float slopeLimit { get; set; } = 45f;
-		public float stepOffset { get; set; } = 0.3f;
 		public bool detectCollisions { get; set; } = true;
 		public bool isGrounded => true;
 		public Vector3 velocity { get; private set; }
@@ -99,16 +76,10 @@ namespace UnityEngine
 		public Vector3 angularVelocity { get; set; }
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
-		public float angularDrag { get; set; } = 0.05f;
 		public bool isKinematic { get; set; }
 		public bool useGravity { get; set; } = true;
-		public bool freezeRotation { get; set; }
 		public bool detectCollisions { get; set; } = true;
-		public RigidbodyConstraints constraints { get; set; }
 		public RigidbodyInterpolation interpolation { get; set; }
-		public CollisionDetectionMode collisionDetectionMode { get; set; }
-		public Vector3 centerOfMass { get; set; }
-		public float maxAngularVelocity { get; set; } = 7f;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
@@ -125,13 +96,8 @@ namespace UnityEngine
 		public void AddRelativeForce(Vector3 f, ForceMode mode) => AddForce(transform.TransformDirection(f), mode);
 		public void AddTorque(Vector3 t) { if (!isKinematic) angularVelocity += t * Time.deltaTime / mass; }
 		public void AddTorque(Vector3 t, ForceMode mode) => AddTorque(t);
-		public void AddRelativeTorque(Vector3 t) => AddTorque(transform.TransformDirection(t));
-		public void AddExplosionForce(float force, Vector3 pos, float radius) { Vector3 d = transform.position - pos; if (d.magnitude <= radius) AddForce(d.normalized * force, ForceMode.Impulse); }
-		public void MovePosition(Vector3 p) => transform.position = p;
-		public void MoveRotation(Quaternion q) => transform.rotation = q;
 		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
 		public void WakeUp() { }
-		public bool IsSleeping() => velocity == Vector3.zero;
 		internal override void EngineUpdate(float dt)
 		{
 			if (isKinematic || dt <= 0) return;
@@ -146,8 +112,6 @@ namespace UnityEngine
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Vector2 textureCoord => Vector2.zero;
-		public int triangleIndex => -1;
-		public Vector3 barycentricCoordinate => Vector3.zero;
 		public Collider collider { get; set; }
 		public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
 		public Transform transform => collider != null ? collider.transform : null;
@@ -175,14 +139,12 @@ namespace UnityEngine
 	{
 		public const int IgnoreRaycastLayer = 4;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = -1;
 		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
 		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		public static void IgnoreCollision(Collider a, Collider b) => IgnoreCollision(a, b, true);
 		public static void IgnoreCollision(Collider a, Collider b, bool ignore) { if (ignore) { ignored.Add((a, b)); ignored.Add((b, a)); } else { ignored.Remove((a, b)); ignored.Remove((b, a)); } }
-		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
 
 		static List<Collider> LiveColliders()
 		{
@@ -217,18 +179,9 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 dir, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) { RaycastHit h; return Raycast(new Ray(origin, dir), out h, distance, layerMask); }
 		public static bool Linecast(Vector3 a, Vector3 b, int layerMask = DefaultRaycastLayers) { RaycastHit h; return Linecast(a, b, out h, layerMask); }
 		public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit, int layerMask = DefaultRaycastLayers) => Raycast(a, b - a, out hit, (b - a).magnitude, layerMask);
-		public static Collider[] OverlapSphere(Vector3 p, float r, int layerMask = AllLayers)
-		{
-			var l = new List<Collider>();
-			foreach (Collider c in LiveColliders())
-				if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.bounds.SqrDistance(p) <= r * r) l.Add(c);
-			return l.ToArray();
-		}
-		public static bool CheckSphere(Vector3 p, float r, int layerMask = AllLayers) => OverlapSphere(p, r, layerMask).Length > 0;
 
 		internal static void Reset() { ignored.Clear(); touching.Clear(); gravity = new Vector3(0, -9.81f, 0); }
 
-		static bool Mover(Collider c) => c is CharacterController || c.attachedRigidbody != null;
 		static void Notify(Collider self, Collider other, string msg, bool collision)
 		{
 			object arg = collision ? new Collision { collider = other, relativeVelocity = (other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector3.zero) - (self.attachedRigidbody != null ? self.attachedRigidbody.velocity : Vector3.zero), contacts = new[] { new ContactPoint { point = self.bounds.ClosestPoint(other.bounds.center), normal = (self.bounds.center - other.bounds.center).normalized, thisCollider = self, otherCollider = other } } } : (object)other;
@@ -285,13 +238,7 @@ namespace UnityEngine
 		public static implicit operator int(LayerMask m) => m.mask;
 		public static implicit operator LayerMask(int i) => new LayerMask { mask = i };
 		public static int NameToLayer(string name) { int i = Array.IndexOf(names, name); return string.IsNullOrEmpty(name) ? -1 : i; }
-		public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] : "";
-		public static int GetMask(params string[] layers) { int m = 0; foreach (string n in layers) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
 	}
-
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-	public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
-	public enum RenderingPath { UsePlayerSettings = -1, VertexLit, Forward, DeferredLighting }
 
 	public class Camera : Behaviour
 	{
@@ -302,21 +249,11 @@ namespace UnityEngine
 		public float farClipPlane { get; set; } = 1000f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-		public RenderTexture targetTexture { get; set; }
-		public DepthTextureMode depthTextureMode { get; set; }
-		public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-		public bool useOcclusionCulling { get; set; } = true;
-		public bool hdr { get; set; }
-		public float[] layerCullDistances { get; set; } = new float[32];
 		public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); } }
-		public float pixelWidth => pixelRect.width;
-		public float pixelHeight => pixelRect.height;
 		public float aspect { get { Rect r = pixelRect; return r.height > 0 ? r.width / r.height : 1f; } set { } }
 		public Matrix4x4 worldToCameraMatrix => Matrix4x4.Scale(new Vector3(1, 1, -1)) * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
-		public Matrix4x4 cameraToWorldMatrix => worldToCameraMatrix.inverse;
 		Matrix4x4? proj;
 		public Matrix4x4 projectionMatrix
 		{
@@ -331,10 +268,7 @@ namespace UnityEngine
 			}
 			set { proj = value; }
 		}
-		public void ResetProjectionMatrix() { proj = null; }
-		public void ResetWorldToCameraMatrix() { }
 		public void Render() { }
-		public void ResetAspect() { }
 
 		public static Camera current { get; internal set; }
 		public static Camera main
@@ -346,17 +280,6 @@ namespace UnityEngine
 				return null;
 			}
 		}
-		public static Camera[] allCameras
-		{
-			get
-			{
-				var l = new List<Camera>();
-				foreach (GameObject g in World.all)
-					if (!g.destroyed && g.activeInHierarchy) foreach (Camera c in g.GetComponents<Camera>()) if (c.enabled) l.Add(c);
-				return l.ToArray();
-			}
-		}
-		public static int allCamerasCount => allCameras.Length;
 
 		float TanHalf => (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 		// camera space: x right, y up, z forward (distance from the camera plane)
@@ -377,7 +300,6 @@ namespace UnityEngine
 		public Vector3 ViewportToScreenPoint(Vector3 v) { Rect r = pixelRect; return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z); }
 		public Vector3 ScreenToViewportPoint(Vector3 s) { Rect r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
 		public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
-		public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
 		public Ray ViewportPointToRay(Vector3 v)
 		{
 			v.z = nearClipPlane;
@@ -388,7 +310,6 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 s) => ViewportPointToRay(ScreenToViewportPoint(s));
 	}
 
-	public enum ObstacleAvoidanceType { NoObstacleAvoidance, LowQualityObstacleAvoidance, MedQualityObstacleAvoidance, GoodQualityObstacleAvoidance, HighQualityObstacleAvoidance }
 	public class NavMeshAgent : Behaviour
 	{
 		Vector3 dest; bool hasDest, stopped;
@@ -398,26 +319,14 @@ namespace UnityEngine
 		public float stoppingDistance { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public float baseOffset { get; set; }
 		public bool updateRotation { get; set; } = true;
 		public bool updatePosition { get; set; } = true;
-		public bool autoBraking { get; set; } = true;
-		public bool autoRepath { get; set; } = true;
-		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; }
 		public Vector3 velocity { get; set; }
 		public Vector3 destination { get { return dest; } set { SetDestination(value); } }
-		public bool hasPath => hasDest;
-		public bool pathPending => false;
-		public bool isOnNavMesh => true;
 		public bool isStopped { get { return stopped; } set { stopped = value; } }
-		public float remainingDistance => hasDest ? Vector3.Distance(transform.position, dest) : 0f;
-		public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
 		public bool SetDestination(Vector3 p) { dest = p; hasDest = true; stopped = false; return true; }
 		public void Stop() { stopped = true; velocity = Vector3.zero; }
 		public void Stop(bool stopUpdates) => Stop();
-		public void Resume() { stopped = false; }
-		public void ResetPath() { hasDest = false; velocity = Vector3.zero; }
-		public bool Warp(Vector3 p) { transform.position = p; return true; }
 		public void Move(Vector3 offset) { transform.position += offset; }
 		internal override void EngineUpdate(float dt)
 		{

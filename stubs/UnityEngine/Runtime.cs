@@ -14,13 +14,9 @@ namespace UnityEngine
 		public static float unscaledTime { get; private set; }
 		public static float smoothDeltaTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 0.333f;
-		public static float fixedTime => time;
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; private set; }
-		public static int captureFramerate { get; set; }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad => time - World.levelLoadTime;
 		internal static void Advance(float dt)
 		{
 			unscaledDeltaTime = dt; unscaledTime += dt; realtimeSinceStartup += dt;
@@ -41,7 +37,6 @@ namespace UnityEngine
 		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 
 	public static class Input
 	{
@@ -107,13 +102,7 @@ namespace UnityEngine
 		}
 		public static Touch[] touches => touchLive ? new[] { touch } : new Touch[0];
 		public static bool multiTouchEnabled { get; set; } = true;
-		public static bool touchSupported => true;
-		public static bool mousePresent => true;
 		public static Vector3 acceleration => accel;
-		public static DeviceOrientation deviceOrientation => DeviceOrientation.LandscapeLeft;
-		public static bool anyKey => keys.Count > 0 || held;
-		public static bool anyKeyDown => keysDown.Count > 0 || downFrame;
-		public static string inputString => "";
 		public static bool GetKey(KeyCode k) => keys.Contains(k);
 		public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
 		public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
@@ -140,11 +129,7 @@ namespace UnityEngine
 			if (axis == "Mouse Y") return touch.deltaPosition.y * 0.1f;
 			return 0f;
 		}
-		public static float GetAxisRaw(string axis) => GetAxis(axis);
 		public static bool GetButton(string b) => GetAxis(b) != 0;
-		public static bool GetButtonDown(string b) { float last; lastAxes.TryGetValue(b, out last); return GetAxis(b) != 0 && last == 0; }
-		public static bool GetButtonUp(string b) { float last; lastAxes.TryGetValue(b, out last); return GetAxis(b) == 0 && last != 0; }
-		public static void ResetInputAxes() { axes.Clear(); }
 	}
 
 	public enum KeyCode
@@ -159,8 +144,6 @@ namespace UnityEngine
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage { English = 10, Unknown = 42 }
 
 	public class AsyncOperation : YieldInstruction
 	{
@@ -193,14 +176,10 @@ namespace UnityEngine
 		static string SceneName(int i) => i >= 0 && i < EngineHost.Scenes.Count ? EngineHost.Scenes[i] : "Scene" + i;
 		public static int loadedLevel => World.loadedIndex;
 		public static string loadedLevelName => World.loadedName;
-		public static int levelCount => EngineHost.Scenes.Count;
-		public static bool isLoadingLevel => World.Loading;
 		public static void Quit() { quitRequested = true; Debug.Log("Application.Quit"); }
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 		public static bool isEditor => false;
 		public static bool isPlaying => true;
-		public static bool isMobilePlatform => false;
-		public static bool isWebPlayer => false;
 		public static string persistentDataPath
 		{
 			get
@@ -211,22 +190,10 @@ namespace UnityEngine
 				return d;
 			}
 		}
-		public static string temporaryCachePath => persistentDataPath;
-		public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
-		public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
 		public static string version => "1.0";
-		public static string unityVersion => "4.6.0f3";
-		public static string bundleIdentifier => "";
-		public static string productName => "Game";
-		public static string companyName => "";
-		public static SystemLanguage systemLanguage => SystemLanguage.English;
-		public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
-		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 		public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
 		public static void CaptureScreenshot(string file) => Debug.Log("Application.CaptureScreenshot: " + file);
 		public static void CaptureScreenshot(string file, int superSize) => CaptureScreenshot(file);
-		public static void ExternalCall(string fn, params object[] args) { }
 	}
 
 	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
@@ -236,16 +203,9 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 1280;
 		public static int height { get; set; } = 720;
-		public static float dpi => 96f;
 		public static bool fullScreen { get; set; } = true;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-		public static bool autorotateToPortrait { get; set; }
-		public static bool autorotateToPortraitUpsideDown { get; set; }
-		public static bool autorotateToLandscapeLeft { get; set; } = true;
-		public static bool autorotateToLandscapeRight { get; set; } = true;
-		public static bool showCursor { get; set; } = true;
-		public static bool lockCursor { get; set; }
 		public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
 		public static Resolution[] resolutions => new[] { currentResolution };
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
@@ -364,7 +324,6 @@ namespace UnityEngine
 			return l.ToArray();
 		}
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { done = true, progressValue = 1f };
-		public static void UnloadAsset(Object o) { }
 	}
 
 	public static class Debug
@@ -383,12 +342,10 @@ namespace UnityEngine
 		public static bool EchoToConsole = true;
 		public static void Log(object message) => Write("", message);
 		public static void Log(object message, Object context) => Write("", message);
-		public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
 		public static void LogWarning(object message) => Write("Warning", message);
 		public static void LogWarning(object message, Object context) => Write("Warning", message);
 		public static void LogError(object message) => Write("Error", message);
 		public static void LogError(object message, Object context) => Write("Error", message);
-		public static void LogErrorFormat(string format, params object[] args) => Write("Error", string.Format(format, args));
 		public static void LogException(Exception e) => Write("Exception", e);
 		public static void LogException(Exception e, Object context) => Write("Exception", e);
 		public static void DrawLine(Vector3 a, Vector3 b) { }
@@ -397,6 +354,5 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 a, Vector3 d) { }
 		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 		public static void DrawRay(Vector3 a, Vector3 d, Color c, float t) { }
-		public static void Break() { }
 	}
 }
