@@ -1,22 +1,16 @@
-using System;
 using UnityEngine;
 
 // Tests of the main menu: the start's MainMenuScene loaded as Unity would, and NGUI's click.
-public abstract class MenuTest : HostTest, IDisposable
+public abstract class MenuTest : StartSceneTest
 {
 	protected MainMenuUIController menu;
 
 	protected void LoadMenu()
 	{
-		EngineHost.SetScenes(Scenes.List);
-		EngineHost.SceneLoaded -= Scenes.Build;
-		EngineHost.SceneLoaded += Scenes.Build;
 		Application.LoadLevel(GameConstant.STR_SCENE_MAINMENU);
 		EngineHost.Step();
 		menu = MainMenuUIController.GetInstance();
 	}
-
-	public void Dispose() { EngineHost.SceneLoaded -= Scenes.Build; }
 
 	protected GameObject Hud(string path) { return menu.transform.Find(path).gameObject; }
 
