@@ -108,9 +108,8 @@ public static partial class Scenes
 		Button(p, "GoogleLoginButton", profile, "OnGoogleLogin");
 		Button(p, "BackButton", profile, "BackButton");
 
-		var option = Child<UIPanel>(hud, "OptionPanel");
-		menu.OptionPanelObject = option;
-		var langs = Child<LanguageListPanelController>(option.gameObject, "LanguageListPanel");
+		var langs = Panel<LanguageListPanelController>(hud, "OptionPanel");
+		menu.OptionPanelObject = langs.GetComponent<UIPanel>();
 		langs.LanguageToogleGrid = Child<UIGrid>(langs.gameObject, "Grid");
 		var toggle = new GameObject("LangToggle");
 		toggle.SetActive(false);
@@ -119,7 +118,7 @@ public static partial class Scenes
 		toggle.AddComponent<LangToggleController>();
 		Child<UILabel>(toggle, "LangNameLabel");
 		langs.LanguageButtonPrefab = EngineHost.MakePrefab(toggle);
-		Localized(Child<UILabel>(option.gameObject, "TitleLabel").gameObject, "Menu.Hint");
+		Localized(Child<UILabel>(langs.gameObject, "TitleLabel").gameObject, "Menu.Hint");
 
 		var credit = Panel<CreditPanelController>(hud, "CreditPanel");
 		menu.CreditPanelObject = credit.GetComponent<UIPanel>();

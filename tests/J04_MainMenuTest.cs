@@ -32,7 +32,7 @@ public class J04_MainMenuTest : MenuTest
 
 		menu.ShowGameMessage("hello");
 		Assert.Equal("hello", Hud("NormalMessagePanel/MessageLabel").GetComponent<UILabel>().text);
-		// Start and option panels have no InitPanelController: Unity only logs it.
+		// The start panel has no InitPanelController: Unity only logs it.
 		Assert.All(EngineHost.Errors, e => Assert.Contains("InitPanelController has no receiver", e));
 
 		Click(Hud("StartPanel/PlayButton"));

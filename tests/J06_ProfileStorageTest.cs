@@ -31,5 +31,7 @@ public class J06_ProfileStorageTest : HostTest
 		File.WriteAllText(Path.Combine(Application.persistentDataPath, "profiledata_0"), "not a profile");
 		Assert.Equal("Player1", Profile.ProfileName);
 		Assert.Equal(4, Profile.GetUserCoinCount());
+		Singleton<ProfileManager>.Instance.SetItemCount(GameInvenItem.InvenItemType.item_type_coin, 7);
+		Assert.Equal(7, UserProfileinfo.Load(0).GetUserCoinCount());
 	}
 }

@@ -13,8 +13,7 @@ public class J07_LanguageTest : MenuTest
 		var text = new GameObject("Text");
 		text.AddComponent<LocalizedText>().localizedKey = "Menu.Yes";
 		Click(Hud("StartPanel/OptionButton"));
-		var langs = Hud("OptionPanel/LanguageListPanel").GetComponent<LanguageListPanelController>();
-		langs.InitLangList(GlobalController.GetCurrentLanguageIndex());
+		var langs = Hud("OptionPanel").GetComponent<LanguageListPanelController>();
 		EngineHost.Step(); EngineHost.Step();
 		Assert.Equal(GlobalController.LanguageList.Length, langs.LanguageToogleGrid.transform.childCount);
 

@@ -18,6 +18,7 @@ public class J08_DialogsTest : MenuTest
 		Assert.True(GameObject.Find("SoundManager/ButtonClick").GetComponent<AudioSource>().isPlaying);
 		global.ShowDialog("Again?", DialogPanelController.DLG_TYPE.OK, () => answer += "ok", () => answer += "no");
 		Assert.Null(GameObject.Find("DialogPanel/Panel/NoButton"));
+		Assert.Equal(Text("Menu.Ok"), GameObject.Find("DialogPanel/Panel/YesButton").GetComponent<UILabel>().text);
 		global.SendMessage("HideDialog");
 		Assert.Equal("yesno", answer);
 

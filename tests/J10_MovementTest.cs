@@ -66,7 +66,7 @@ public class J10_TouchControlsTest : HostTest
 {
 	// The touch HUD as the levels hold it: an object for every GameObject field (cameras with a Camera, far from the
 	// player), the arrows and look pad as GUITextures at scale 0, the diagonal arrows as named children of rotationArrows.
-	static GameObject Controls(System.Type type, out MonoBehaviour ctl)
+	internal static GameObject Controls(System.Type type, out MonoBehaviour ctl)
 	{
 		GameObject fp = PlayScene.Player();
 		ctl = (MonoBehaviour)fp.AddComponent(type);
@@ -101,7 +101,7 @@ public class J10_TouchControlsTest : HostTest
 		g.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, size, size);
 	}
 
-	static Vector2 Centre(GameObject g) { Rect r = g.guiTexture.GetScreenRect(); return r.center; }
+	internal static Vector2 Centre(GameObject g) { Rect r = g.guiTexture.GetScreenRect(); return r.center; }
 
 	[Theory]
 	[InlineData(typeof(FirstPersonView))]

@@ -66,13 +66,19 @@ public class J16_BeachTutorialTest : HostTest
 		EngineHost.Run(2.6f);
 		Assert.Equal(1, PlayerPrefs.GetInt("tutorialControl"));
 		Assert.True(t.ForwardLabel.activeSelf && t.Pointer.activeSelf && t.TutorialBlocker.activeSelf);
-		TutorialScript.GoLeft = true;
+		// The player goes the way each label shows: forward, left, back, right.
+		DestroyScript.inventorymenuopen = false; Cutscenes.cutscene = false;
+		J10_TouchControlsTest.Controls(typeof(FirstPersonBeach), out MonoBehaviour ctl).SetActive(true);
 		EngineHost.Step();
-		Assert.True(t.LeftLabel.activeSelf);
-		Assert.False(t.ForwardLabel.activeSelf);
-		TutorialScript.StartNextTut = true;
-		EngineHost.Step();
-		Assert.True(t.TouchAndDrag.activeSelf);
+		var beach = (FirstPersonBeach)ctl;
+		foreach (var (arrow, shown) in new[] { (beach.move, t.LeftLabel), (beach.strafelarrow, t.BackLabel), (beach.darrow, t.RightLabel), (beach.straferarrow, t.TouchAndDrag) })
+		{
+			Vector2 at = J10_TouchControlsTest.Centre(arrow);
+			EngineHost.Press(at); EngineHost.Run(0.2f);
+			EngineHost.Release(at); EngineHost.Run(0.2f);
+			Assert.True(shown.activeSelf, arrow.name);
+			Assert.False(t.ForwardLabel.activeSelf);
+		}
 		Assert.False(TutorialScript.GoLeft);
 		Assert.True(way.Waypoints[1].activeSelf); // the player stands at waypoint 0
 		Assert.False(way.Waypoints[2].activeSelf);

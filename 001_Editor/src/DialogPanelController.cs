@@ -51,14 +51,14 @@ public class DialogPanelController : MonoBehaviour {
 	
 		
 		if( type == DLG_TYPE.YESNO ){
-			yes_label_localization._localizationStringKey = "Menu.Yes";
+			yes_label_localization.localizationStringKey = "Menu.Yes";
 			yesButton.gameObject.SetActive( true );
 			
-			no_label_localization._localizationStringKey = "Menu.No";
+			no_label_localization.localizationStringKey = "Menu.No";
 			noButton.gameObject.SetActive( true );
 			
 		}else if( type == DLG_TYPE.OK ){
-			yes_label_localization._localizationStringKey = "Menu.Ok";
+			yes_label_localization.localizationStringKey = "Menu.Ok";
 			yesButton.gameObject.SetActive( true );
 			
 			noButton.gameObject.SetActive( false );

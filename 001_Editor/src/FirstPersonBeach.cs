@@ -397,6 +397,24 @@ private void Move()
 	
 	transform.Rotate(0,horizontalrotationaxis, 0);
 	TutorialScript.Joy1 = true;
+	// The movement tutorial moves on as the player goes the way its label shows.
+	if (PlayerPrefs.GetInt ("tutorialControl") == 1 && TutorialScript.StartNextTut == false)
+	{
+		if (TutorialScript.GoRight == true)
+			TutorialScript.StartNextTut = moverightselected;
+		else if (TutorialScript.GoDown == true)
+		{
+			TutorialScript.GoRight = movebackselected;
+			TutorialScript.GoDown = !movebackselected;
+		}
+		else if (TutorialScript.GoLeft == true)
+		{
+			TutorialScript.GoDown = moveleftselected;
+			TutorialScript.GoLeft = !moveleftselected;
+		}
+		else
+			TutorialScript.GoLeft = movefrontselected;
+	}
 	//Moving forward and backwards is determined by which axis is chosen
 	if (movefrontselected == true)
 	{

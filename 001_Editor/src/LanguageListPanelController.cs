@@ -26,6 +26,11 @@ public class LanguageListPanelController : MonoBehaviour {
 		gameObject.SetActive(false);
 	}
 
+	public void InitPanelController()
+	{
+		InitLangList(GlobalController.GetCurrentLanguageIndex());
+	}
+
 	public void InitLangList(int CurrentLanguageIndex)
 	{
 		StartCoroutine(ConstructLanguageList(CurrentLanguageIndex)); 

@@ -139,10 +139,8 @@ public class UserProfileinfo {
 		
 		try {
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
-			FileStream fileStream = File.Open(path, FileMode.Open);
-			
-			info = (UserProfileinfo)binaryFormatter.Deserialize(fileStream);
-			fileStream.Close();
+			using (FileStream fileStream = File.Open(path, FileMode.Open))
+				info = (UserProfileinfo)binaryFormatter.Deserialize(fileStream);
 			if (Debug.isDebugBuild) Debug.Log ("Deserialize Success");
 		} catch (Exception e)
 		{
