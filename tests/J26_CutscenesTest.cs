@@ -110,4 +110,24 @@ public class J26_CutscenesTest : HostTest
 		Assert.True(a.gotoA);
 		Assert.Equal(new Vector3(3, 2, 1), cam.transform.position);
 	}
+
+	// Two fingers spreading apart narrow the view (TouchZoom) down to its limit; one finger alone does not zoom.
+	[Fact]
+	public void APinchApartZoomsTheCameraIn()
+	{
+		var go = Obj("BookCam", Vector3.zero, false);
+		var cam = go.AddComponent<Camera>();
+		var zoom = go.AddComponent<TouchZoom>(); zoom.zoominLimit = 30; zoom.zoomoutLimit = 60;
+		go.SetActive(true);
+		Vector2 a = new Vector2(600, 360), b = new Vector2(680, 360);
+		EngineHost.Press(a); EngineHost.Press(b, 1); EngineHost.Step();
+		for (int k = 0; k < 10; k++) { a.x -= 1; b.x += 1; EngineHost.Drag(a); EngineHost.Drag(b, 1); EngineHost.Step(); }
+		Assert.Equal(50f, cam.fieldOfView, 3); // 20 px wider at 0.5 a pixel
+		EngineHost.Release(a); EngineHost.Step();
+		for (int k = 0; k < 10; k++) { b.x += 5; EngineHost.Drag(b, 1); EngineHost.Step(); }
+		Assert.Equal(50f, cam.fieldOfView, 3);
+		EngineHost.Press(a); EngineHost.Step();
+		for (int k = 0; k < 50; k++) { a.x -= 1; EngineHost.Drag(a); EngineHost.Step(); }
+		Assert.Equal(30f, cam.fieldOfView, 3); // held at the inward limit
+	}
 }

@@ -90,4 +90,25 @@ public class J29_EffectsTest : HostTest
 		}
 		finally { GUI.color = Color.white; HurtRedDecal.playerhurt = false; }
 	}
+
+	// Before each render the camera's near plane becomes the water plane (ObliqueNear): what lies above it is clipped, what lies below is not.
+	[Fact]
+	public void ObliqueNearClipsAboveTheWaterPlaneEachFrame()
+	{
+		var go = new GameObject("ReflectionCam"); go.SetActive(false);
+		var cam = go.AddComponent<Camera>();
+		go.AddComponent<ObliqueNear>().plane = new GameObject("Water").transform;
+		go.transform.position = new Vector3(0, -1, 0);
+		go.SetActive(true);
+		EngineHost.Run(0.1f);
+		System.Func<Vector3, float> depth = p =>
+		{
+			Vector3 v = cam.worldToCameraMatrix.MultiplyPoint(p);
+			Vector4 c = cam.projectionMatrix * new Vector4(v.x, v.y, v.z, 1);
+			return c.z / c.w;
+		};
+		Assert.True(depth(new Vector3(0, 1, 5)) < -1f);
+		Assert.InRange(depth(new Vector3(0, -2, 5)), -1f, 1f);
+		Assert.Equal(-1f, depth(new Vector3(3, 0, 8)), 3);
+	}
 }

@@ -53,6 +53,7 @@ namespace UnityEngine
 						foreach (Component c in g.components.ToArray())
 							if (!c.destroyed && (!(c is Behaviour b) || b.enabledFlag)) { try { c.EngineUpdate(Time.deltaTime); } catch (Exception e) { Debug.LogException(e); } }
 				Broadcast("LateUpdate");
+				Render();
 				GUI.inOnGUI = true;
 				try { Broadcast("OnGUI"); } finally { GUI.inOnGUI = false; }
 				World.RunCoroutines(true);
@@ -97,17 +98,50 @@ namespace UnityEngine
 				if (!mb.destroyed && mb.enabledFlag && mb.go.activeInHierarchy) World.Call(mb, message);
 		}
 
-		// ---- the player's hand ----
-		static Collider pressed;
-		public static void Press(Vector2 screenPos)
+		// Unity's render callbacks, each enabled camera in depth order with Camera.current set to it: OnPreCull and OnPreRender to the scripts on
+		// the camera's object, OnWillRenderObject to the scripts on each object with an enabled renderer, OnPostRender when that camera is done.
+		static void Render()
 		{
-			Input.Press(screenPos);
+			var cams = new List<Camera>();
+			foreach (GameObject g in World.Objects())
+				if (!g.destroyed && g.activeInHierarchy)
+					foreach (Component c in g.components) if (c is Camera cam && cam.enabledFlag) cams.Add(cam);
+			cams.Sort((a, b) => a.depth.CompareTo(b.depth));
+			try
+			{
+				foreach (Camera cam in cams)
+				{
+					if (cam.destroyed || !cam.enabledFlag || !cam.go.activeInHierarchy) continue;
+					Camera.current = cam;
+					SendToScripts(cam.go, "OnPreCull");
+					foreach (GameObject g in World.Objects())
+						if (!g.destroyed && g.activeInHierarchy && g.components.Exists(c => c is Renderer r && r.enabled)) SendToScripts(g, "OnWillRenderObject");
+					SendToScripts(cam.go, "OnPreRender");
+					SendToScripts(cam.go, "OnPostRender");
+				}
+			}
+			finally { Camera.current = null; }
+		}
+		static void SendToScripts(GameObject g, string message)
+		{
+			foreach (Component c in g.components.ToArray())
+				if (c is MonoBehaviour mb && mb.started && mb.enabledFlag && !mb.destroyed && g.activeInHierarchy) World.Call(mb, message);
+		}
+
+		// ---- the player's hand ----
+		// finger 0 is also the mouse: only it sends OnMouseDown/OnMouseUp/OnMouseDrag, as Unity's touches do
+		static Collider pressed;
+		public static void Press(Vector2 screenPos, int finger = 0)
+		{
+			Input.Press(screenPos, finger);
+			if (finger != 0) return;
 			pressed = HitUnder(screenPos);
 			if (pressed != null) World.SendTo(pressed.gameObject, "OnMouseDown", null);
 		}
-		public static void Release(Vector2 screenPos)
+		public static void Release(Vector2 screenPos, int finger = 0)
 		{
-			Input.Release(screenPos);
+			Input.Release(screenPos, finger);
+			if (finger != 0) return;
 			Collider p = pressed; pressed = null;
 			if (p != null && !p.destroyed)
 			{
@@ -115,10 +149,10 @@ namespace UnityEngine
 				if (HitUnder(screenPos) == p) World.SendTo(p.gameObject, "OnMouseUpAsButton", null);
 			}
 		}
-		public static void Drag(Vector2 screenPos)
+		public static void Drag(Vector2 screenPos, int finger = 0)
 		{
-			Input.Drag(screenPos);
-			if (pressed != null && !pressed.destroyed) World.SendTo(pressed.gameObject, "OnMouseDrag", null);
+			Input.Drag(screenPos, finger);
+			if (finger == 0 && pressed != null && !pressed.destroyed) World.SendTo(pressed.gameObject, "OnMouseDrag", null);
 		}
 		public static void Tap(GameObject target)
 		{

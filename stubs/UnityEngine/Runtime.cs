@@ -40,25 +40,43 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static Vector3 mouse, lastFrameMouse, accel = new Vector3(0, 0, -1);
-		internal static bool held, downFrame, upFrame, moved;
-		static readonly List<bool> pending = new List<bool>(); // true = down, false = up
+		// A finger the host holds on the screen; finger 0 is also the mouse.
+		class Finger
+		{
+			internal int id;
+			internal Vector3 pos, lastPos;
+			internal bool held, down, up, moved;
+			internal readonly List<bool> pending = new List<bool>(); // true = down, false = up
+			internal Touch touch;
+			internal bool Live => held || down || up;
+		}
+		static readonly List<Finger> fingers = new List<Finger>(); // by fingerId
+		internal static Vector3 accel = new Vector3(0, 0, -1);
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static readonly Dictionary<string, float> lastAxes = new Dictionary<string, float>();
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>(), pendKeysDown = new HashSet<KeyCode>(), pendKeysUp = new HashSet<KeyCode>();
-		static Touch touch;
-		static bool touchLive;
+
+		static Finger F(int id)
+		{
+			int i = 0;
+			while (i < fingers.Count && fingers[i].id < id) i++;
+			if (i == fingers.Count || fingers[i].id != id) fingers.Insert(i, new Finger { id = id });
+			return fingers[i];
+		}
+		static Finger M => F(0);
+		internal static Vector3 mouse => M.pos;
+		internal static bool held => M.held;
+		internal static bool downFrame => M.down;
 
 		internal static void Reset()
 		{
-			mouse = lastFrameMouse = Vector3.zero; accel = new Vector3(0, 0, -1);
-			held = downFrame = upFrame = moved = touchLive = false;
-			pending.Clear(); axes.Clear(); lastAxes.Clear(); keys.Clear(); keysDown.Clear(); keysUp.Clear(); pendKeysDown.Clear(); pendKeysUp.Clear();
+			fingers.Clear(); accel = new Vector3(0, 0, -1);
+			axes.Clear(); lastAxes.Clear(); keys.Clear(); keysDown.Clear(); keysUp.Clear(); pendKeysDown.Clear(); pendKeysUp.Clear();
 			multiTouchEnabled = true;
 		}
-		internal static void Press(Vector2 p) { mouse = p; pending.Add(true); }
-		internal static void Release(Vector2 p) { mouse = p; pending.Add(false); }
-		internal static void Drag(Vector2 p) { mouse = p; moved = true; }
+		internal static void Press(Vector2 p, int finger) { Finger f = F(finger); f.pos = p; f.pending.Add(true); }
+		internal static void Release(Vector2 p, int finger) { Finger f = F(finger); f.pos = p; f.pending.Add(false); }
+		internal static void Drag(Vector2 p, int finger) { Finger f = F(finger); f.pos = p; f.moved = true; }
 		internal static void SetKey(KeyCode k, bool down)
 		{
 			if (down && !keys.Contains(k)) { keys.Add(k); pendKeysDown.Add(k); }
@@ -66,41 +84,44 @@ namespace UnityEngine
 		}
 		internal static void BeginFrame()
 		{
-			downFrame = upFrame = false;
-			while (pending.Count > 0)
+			foreach (Finger f in fingers)
 			{
-				bool d = pending[0];
-				if (d) { if (downFrame || upFrame) break; downFrame = true; held = true; }
-				else { if (upFrame) break; upFrame = true; held = false; pending.RemoveAt(0); break; }
-				pending.RemoveAt(0);
+				f.down = f.up = false;
+				while (f.pending.Count > 0)
+				{
+					bool d = f.pending[0];
+					if (d) { if (f.down || f.up) break; f.down = true; f.held = true; }
+					else { if (f.up) break; f.up = true; f.held = false; f.pending.RemoveAt(0); break; }
+					f.pending.RemoveAt(0);
+				}
+				f.touch = new Touch
+				{
+					fingerId = f.id, position = f.pos, rawPosition = f.pos, tapCount = 1, deltaTime = Time.deltaTime,
+					deltaPosition = f.down ? Vector2.zero : (Vector2)(f.pos - f.lastPos),
+					phase = f.down ? TouchPhase.Began : f.up ? TouchPhase.Ended : f.moved ? TouchPhase.Moved : TouchPhase.Stationary
+				};
 			}
 			keysDown.Clear(); keysDown.UnionWith(pendKeysDown); pendKeysDown.Clear();
 			keysUp.Clear(); keysUp.UnionWith(pendKeysUp); pendKeysUp.Clear();
-			touchLive = held || downFrame || upFrame;
-			touch = new Touch
-			{
-				fingerId = 0, position = mouse, rawPosition = mouse, tapCount = 1, deltaTime = Time.deltaTime,
-				deltaPosition = downFrame ? Vector2.zero : (Vector2)(mouse - lastFrameMouse),
-				phase = downFrame ? TouchPhase.Began : upFrame ? TouchPhase.Ended : moved ? TouchPhase.Moved : TouchPhase.Stationary
-			};
 		}
 		internal static void EndFrame()
 		{
-			lastFrameMouse = mouse; moved = false;
+			foreach (Finger f in fingers) { f.lastPos = f.pos; f.moved = false; }
 			foreach (var p in axes) lastAxes[p.Key] = p.Value;
 		}
 
 		public static Vector3 mousePosition => mouse;
 		public static bool GetMouseButton(int b) => b == 0 && held;
 		public static bool GetMouseButtonDown(int b) => b == 0 && downFrame;
-		public static bool GetMouseButtonUp(int b) => b == 0 && upFrame;
-		public static int touchCount => touchLive ? 1 : 0;
+		public static bool GetMouseButtonUp(int b) => b == 0 && M.up;
+		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int i)
 		{
-			if (!touchLive || i != 0) throw new ArgumentException("Index out of bounds.");
-			return touch;
+			Touch[] t = touches;
+			if (i < 0 || i >= t.Length) throw new ArgumentException("Index out of bounds.");
+			return t[i];
 		}
-		public static Touch[] touches => touchLive ? new[] { touch } : new Touch[0];
+		public static Touch[] touches => fingers.FindAll(f => f.Live).ConvertAll(f => f.touch).ToArray();
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static Vector3 acceleration => accel;
 		public static bool GetKey(KeyCode k) => keys.Contains(k);
@@ -125,8 +146,8 @@ namespace UnityEngine
 			float v;
 			if (axes.TryGetValue(axis, out v)) return v;
 			// Unity's default mouse axes: the pointer's movement this frame times the 0.1 sensitivity
-			if (axis == "Mouse X") return touch.deltaPosition.x * 0.1f;
-			if (axis == "Mouse Y") return touch.deltaPosition.y * 0.1f;
+			if (axis == "Mouse X") return M.touch.deltaPosition.x * 0.1f;
+			if (axis == "Mouse Y") return M.touch.deltaPosition.y * 0.1f;
 			return 0f;
 		}
 		public static bool GetButton(string b) => GetAxis(b) != 0;
