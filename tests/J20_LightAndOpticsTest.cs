@@ -127,4 +127,56 @@ public class J20_LightAndOpticsTest : HostTest
 		Assert.True(sd.isSolved && sd.coinAnim.activeSelf);
 		Assert.Empty(EngineHost.Errors);
 	}
+
+	// Five cubes lit by taps once the laser reaches them fly the camera (a TweenTransform); the flight's end, handed to
+	// ActivateDLaser as the scene's onFinished does, shows the result and a second later puts the camera back.
+	[Fact]
+	public void LightingTheFiveCubesFliesTheCameraThenShowsTheResult()
+	{
+		J18_SecretaryDeskTest.MainCamera();
+		var seq = new GameObject("SculptureD"); seq.SetActive(false);
+		seq.AddComponent<SculptureDSequence>().sequence = true; // the sculpture puzzle before this one is done
+		var sensor = new GameObject("LightCD");
+		sensor.transform.position = new Vector3(0, 10, 0);
+		sensor.AddComponent<BoxCollider>().isTrigger = true;
+		var cd = sensor.AddComponent<LightCDCollider>(); cd.seq = seq.GetComponent<SculptureDSequence>();
+		var go = new GameObject("DLasers"); go.SetActive(false);
+		var d = go.AddComponent<ActivateDLaser>();
+		var cubes = new LaserCube1[5];
+		var lasers = new GameObject[5];
+		for (int i = 0; i < 5; i++)
+		{
+			var c = new GameObject("cube" + i);
+			c.transform.position = new Vector3(i * 2 - 4, 0, 10);
+			c.AddComponent<BoxCollider>();
+			cubes[i] = c.AddComponent<LaserCube1>(); cubes[i].canTouch = cd;
+			lasers[i] = new GameObject("laser" + i); lasers[i].SetActive(false);
+		}
+		d.c1 = cubes[0]; d.c2 = cubes[1]; d.c3 = cubes[2]; d.c4 = cubes[3]; d.c5 = cubes[4];
+		d.laser1 = lasers[0]; d.laser2 = lasers[1]; d.laser3 = lasers[2]; d.laser4 = lasers[3]; d.laser5 = lasers[4];
+		d.ResultObj = new GameObject("Result"); d.ResultObj.SetActive(false);
+		d.cpa = new GameObject("FlightCam"); d.cpa.SetActive(false);
+		var flight = d.cpa.AddComponent<TweenTransform>();
+		flight.enabled = false; flight.duration = 2f;
+		flight.from = new GameObject("From").transform; flight.to = new GameObject("To").transform;
+		flight.to.position = new Vector3(0, 3, 4);
+		flight.onFinished.Add(new EventDelegate(d, "cpa_AnimationFinishedEvent"));
+		go.SetActive(true);
+		EngineHost.Tap(cubes[0].gameObject);
+		Assert.False(lasers[0].activeSelf); // not yet reached by the laser
+		var beam = new GameObject("LaserD") { tag = "LaserD" };
+		beam.transform.position = sensor.transform.position;
+		beam.AddComponent<BoxCollider>(); beam.AddComponent<Rigidbody>().isKinematic = true;
+		EngineHost.Step();
+		foreach (LaserCube1 c in cubes) EngineHost.Tap(c.gameObject);
+		Assert.True(System.Array.TrueForAll(lasers, l => l.activeSelf) && d.isSolved && flight.enabled);
+		EngineHost.Run(1.5f);
+		Assert.False(d.ResultObj.activeSelf);
+		EngineHost.Run(0.6f);
+		Assert.True(d.ResultObj.activeSelf);
+		Assert.Equal(new Vector3(0, 3, 4), d.cpa.transform.position);
+		EngineHost.Run(1.1f);
+		Assert.Equal(Vector3.zero, d.cpa.transform.position);
+		Assert.Empty(EngineHost.Errors);
+	}
 }

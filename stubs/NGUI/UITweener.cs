@@ -1,10 +1,12 @@
-// Stand-in for NGUI's tweens (UITweener, TweenPosition, TweenTransform) and UIPlayTween: an enabled tween runs once from "from" to "to" over duration, then turns itself off.
+// Stand-in for NGUI's tweens (UITweener, TweenPosition, TweenTransform) and UIPlayTween: an enabled tween runs once from "from" to "to" over duration, then turns itself off and runs its onFinished delegates.
+using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
 	public float delay = 0f;
 	public float duration = 1f;
+	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float mTime;
 
 	void OnEnable() { mTime = 0f; }
@@ -15,7 +17,9 @@ public abstract class UITweener : MonoBehaviour
 		if (mTime < delay) return;
 		float factor = duration > 0f ? Mathf.Clamp01((mTime - delay) / duration) : 1f;
 		Sample(factor);
-		if (factor >= 1f) enabled = false;
+		if (factor < 1f) return;
+		enabled = false;
+		EventDelegate.Execute(onFinished);
 	}
 
 	protected abstract void Sample(float factor);
