@@ -44,6 +44,9 @@ public class J22_LeversTest : HostTest
 		}
 		var tile = new GameObject("spiketile");
 		spike = tile.AddComponent<SpikeTileScript>();
+		spike.spikes = new[] { new GameObject("spike") };
+		spike.spikes[0].transform.parent = tile.transform;
+		spike.localyhigh = 1f;
 		var go = Box("lever", new Vector3(0, -2, 0));
 		go.AddComponent<Animation>();
 		go.AddComponent<PuzzleElementController>().puzzleID = 122;
@@ -78,6 +81,7 @@ public class J22_LeversTest : HostTest
 		Assert.True(Solved);
 		Assert.True(lever.reward1.activeSelf && lever.reward2.activeSelf && Cutscenes.cutscene);
 		Assert.Equal(1f, DestroyScript.playerhealth);
+		Assert.Empty(EngineHost.Errors);
 		Cutscenes.cutscene = false;
 	}
 
@@ -93,6 +97,7 @@ public class J22_LeversTest : HostTest
 		EngineHost.Tap(lever.gameObject);	// still swinging: ignored
 		Assert.Equal(0.9f, DestroyScript.playerhealth, 3);
 		EngineHost.Run(1.5f);
+		Assert.InRange(spike.spikes[0].transform.localPosition.y, 0.9f, 1f);
 		rise[6].script.level = "2";
 		lever.player.position = new Vector3(0, -2, -6);	// out of reach
 		EngineHost.Tap(lever.gameObject);
@@ -100,6 +105,7 @@ public class J22_LeversTest : HostTest
 		lever.player.position = new Vector3(0, -2, -3);
 		EngineHost.Tap(lever.gameObject);
 		Assert.True(Solved);
+		Assert.Empty(EngineHost.Errors);
 		Cutscenes.cutscene = false;
 	}
 
