@@ -54,7 +54,7 @@ public class J25_CreaturesTest : HostTest
 	}
 
 	[Fact]
-	public void BoarBitesOncePerAttackClipAndADeadBoarOnlyDies()
+	public void BoarBitesOncePerAttackClipAndThreeTapsInRangeKillIt()
 	{
 		DestroyScript.playerhealth = 1f;
 		var fp = J23_TrapsTest.Player("FP", new Vector3(0, 0, 10));
@@ -72,11 +72,21 @@ public class J25_CreaturesTest : HostTest
 
 		Object.DestroyImmediate(m.gameObject);
 		DestroyScript.playerhealth = 1f;
+		fp.transform.position = new Vector3(0, 0, -10); // facing the boar as it charges
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>(); cam.transform.parent = fp.transform; cam.transform.localPosition = Vector3.zero;
 		m = Boar(fp);
-		m.hurtAnim.boarHealth = 0;
-		m.transform.position = fp.transform.position + Vector3.right * 2;
+		EngineHost.Step();
+		EngineHost.Tap(m.gameObject); // out of range
+		Assert.Equal(3, m.hurtAnim.boarHealth);
+		while (!m.canHurt) EngineHost.Step();
+		EngineHost.Tap(m.gameObject);
+		Assert.True(m.hurtAnim.hurt);
+		Assert.Equal("hurt", m.playAnim.anim);
+		EngineHost.Tap(m.gameObject); EngineHost.Tap(m.gameObject);
+		Assert.Equal(0, m.hurtAnim.boarHealth);
 		Vector3 at = m.transform.position;
-		EngineHost.Run(1f);
+		EngineHost.Run(1.5f);
 		Assert.Equal(1f, DestroyScript.playerhealth);
 		Assert.Equal(at, m.transform.position);
 		Assert.True(m.playDeath);
