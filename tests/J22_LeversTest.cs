@@ -141,4 +141,46 @@ public class J22_LeversTest : HostTest
 		Assert.InRange(gate.gate1.transform.position.x, -2f, -1.9f);
 		Assert.InRange(gate.gate2.transform.position.x, 1.9f, 2f);
 	}
+
+	// The coin table: a coin, the widow chair, the compass, then the G closes it and slides the wall open.
+	[Fact]
+	public void TheCoinTableOpensInThreeStagesAndClosingItSlidesTheWallOpen()
+	{
+		Cutscenes.cutscene = false; FirstPersonView.tablecam = false; InventoryManager.coincounter = 4;
+		var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+		cam.AddComponent<Camera>();
+		new GameObject("Ambience").AddComponent<AudioSource>().gameObject.AddComponent<AmbienceManager>();
+		var inv = new GameObject("invmanager");
+		inv.SetActive(false);
+		var im = inv.AddComponent<InventoryManager>();
+		im.inventory = new GameObject("inventory"); im.inventory.SetActive(false); im.invarr = new GameObject("invarr");
+		var table = Box("table", new Vector3(0, -1, 4));
+		table.AddComponent<Animation>();
+		var t = table.AddComponent<TableBehaviour>();
+		t.invmanager = inv; t.inventory = im.inventory; t.inventorypopup = im.inventory; t.player = cam;
+		t.usecoinpopup = new GameObject("usecoin"); t.usecoinpopup.SetActive(false);
+		t.gem = new GameObject("gem"); t.gem.SetActive(false);
+		t.coin = new GameObject("coin"); t.coin.SetActive(false);
+		t.coin.AddComponent<TableCoinBehaviour>().parent = table;
+		t.wall = new GameObject("wall").AddComponent<SlidingWallScript>();
+		t.wall.gameObject.AddComponent<AudioSource>(); t.wall.openPosition = new Vector3(2, 0, 0);
+		var chair = Box("chair", new Vector3(-2, 0, 5)); chair.AddComponent<WidowChairBehaviour>().parent = table;
+		var compass = Box("compass", new Vector3(0, 0, 5)); compass.AddComponent<CompassBehaviour>().parent = table;
+		var g = Box("G", new Vector3(2, 0, 5)); g.AddComponent<GBehaviour>().parent = table;
+		foreach (var go in new[] { table, chair, compass, g }) go.SetActive(true);
+		EngineHost.Tap(table);
+		Assert.True(t.usecoinpopup.activeSelf);
+		t.ClickedYes();
+		Assert.Equal(3, InventoryManager.coincounter);
+		EngineHost.Run(3.5f); // the coin travels for 2 s, then Open1
+		EngineHost.Tap(chair); EngineHost.Run(1.5f);
+		EngineHost.Tap(compass); EngineHost.Run(1.5f);
+		EngineHost.Tap(g);
+		Assert.True(t.wall.slide && t.gem.activeSelf);
+		EngineHost.Run(1f);
+		Assert.InRange(t.wall.transform.localPosition.x, 0.3f, 0.5f);
+		EngineHost.Run(5f);
+		Assert.Equal(new Vector3(2, 0, 0), t.wall.transform.localPosition);
+		Cutscenes.cutscene = false; FirstPersonView.tablecam = false; TableBehaviour.tablepuzzleended = false;
+	}
 }
