@@ -65,10 +65,15 @@ public class J26_CutscenesTest : HostTest
 		g.RomanArmySplitterCamera = Obj("RomanSplit", Vector3.zero, false); g.GothArmySplitterCamera = Obj("GothSplit", Vector3.zero, false);
 		g.RomanArmyEnabled = Obj("RomanOn", Vector3.zero, false); g.ConfrontationCamera = Obj("ConfrontCam", Vector3.zero, false);
 		g.GothConfrontationArmy = Obj("GothConfront", Vector3.zero, false); g.RomanConfrontationArmy = Obj("RomanConfront", Vector3.zero, false);
+		var fader = Obj("Fader", Vector3.zero); screenFaderScript.sceneStarts = 0;
+		fader.AddComponent<GUITexture>().color = Color.black; fader.AddComponent<screenFaderScript>();
 		roman.SetActive(true);
 		EngineHost.Run(3.1f);
 		Assert.Equal(30f, roman.transform.localPosition.z, 3);
-		EngineHost.Run(5.3f); // four seconds to the last position, then 1.3 s of fade
+		Assert.True(fader.guiTexture.color.a < 0.05f); // the shot opens from black
+		EngineHost.Run(5.1f); // four seconds to the last position, then 1.3 s of fade
+		Assert.True(fader.guiTexture.color.a > 0.7f);
+		EngineHost.Run(0.2f);
 		Assert.Equal(new Vector3(0, 10, 30), roman.transform.localPosition);
 		Assert.False(roman.activeSelf || m.RomanArmyDisabledGroup.activeSelf);
 		Assert.True(goth.activeSelf && g.GothArmyEnabledOrDisabled.activeSelf);
@@ -76,6 +81,7 @@ public class J26_CutscenesTest : HostTest
 		Assert.Equal(new Vector3(5, 5, 0), goth.transform.localPosition);
 		Assert.False(goth.GetComponent<Camera>().enabled);
 		Assert.True(g.RomanArmySplitterCamera.activeSelf && g.GothArmySplitterCamera.activeSelf);
+		Assert.True(fader.guiTexture.color.a < 0.05f); // and the splitter shot opens from black again
 		EngineHost.Run(4.5f); // 2 + 2 + 1.2 s later the confrontation
 		Assert.True(g.ConfrontationCamera.activeSelf);
 		Assert.False(g.RomanArmySplitterCamera.activeSelf);
@@ -109,5 +115,50 @@ public class J26_CutscenesTest : HostTest
 		EngineHost.Run(5f);
 		Assert.True(a.gotoA);
 		Assert.Equal(new Vector3(3, 2, 1), cam.transform.position);
+	}
+
+	[Fact]
+	public void TheChangeCameraTapSwapsTheViewsAndTheCryptexExitBringsBackTheOneThatWasOn()
+	{
+		Cutscenes.cutscene = false; FixSword.fpswordActive = false;
+		var chpa = Obj("ChPaCam", Vector3.zero); chpa.tag = "MainCamera"; chpa.AddComponent<Camera>();
+		var fp = Obj("MainFP", Vector3.zero, false); fp.tag = "MainCamera"; fp.AddComponent<Camera>();
+		var button = Obj("ChangeCam", new Vector3(0, 0, 5)); button.AddComponent<BoxCollider>();
+		var sw = button.AddComponent<SwitchCam>(); sw.mainCam = chpa; sw.mainFP = fp;
+		var cryptex = Obj("Cryptex", new Vector3(2, 0, 5), false); cryptex.AddComponent<BoxCollider>();
+		var p = cryptex.AddComponent<SelectPuzzle>();
+		p.chpaCam = chpa; p.mainFP = fp; p.changeCam = button; p.cubeCollider = Obj("Cube", Vector3.zero);
+		p.cryptexCam = Obj("CryptexCam", Vector3.zero, false); p.Button = Obj("Exit", Vector3.zero, false);
+		p.inventory = Obj("Inventory", Vector3.zero, false); p.inventorypopup = Obj("Popup", Vector3.zero, false);
+		cryptex.SetActive(true);
+		var exit = p.Button.AddComponent<CryptexExit>();
+		exit.chpaCam = chpa; exit.mainFP = fp; exit.cryptexCam = p.cryptexCam; exit.cube = p.cubeCollider; exit.button = p.Button;
+		exit.selected = sw; exit.cryptex = p;
+		EngineHost.Step();
+		EngineHost.Tap(button);
+		Assert.True(fp.activeSelf && sw.fpCamOn);
+		Assert.False(chpa.activeSelf);
+		EngineHost.Tap(cryptex);
+		Assert.True(p.cryptexCam.activeSelf);
+		Assert.False(fp.activeSelf || button.activeSelf);
+		exit.ExitCrypteX();
+		Assert.True(fp.activeSelf);
+		Assert.False(chpa.activeSelf || p.cryptexCam.activeSelf);
+	}
+
+	// The lava path waits while its camera shakes (LavaPathCameraTraversal reads the intensity).
+	[Fact]
+	public void TheLavaPathCameraShakesWhileTheIntensityLastsThenSettlesWhereItWas()
+	{
+		var cam = Obj("LavaCam", Vector3.zero);
+		Quaternion rest = cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+		var cs = cam.AddComponent<CameraShake>();
+		EngineHost.Step();
+		cs.Shake();
+		EngineHost.Step();
+		Assert.NotEqual(rest, cam.transform.rotation);
+		EngineHost.Run(0.5f);
+		Assert.True(cs.shake_intensity <= 0);
+		Assert.Equal(rest, cam.transform.rotation);
 	}
 }

@@ -22,7 +22,7 @@ public class J28_WeaponsTest : HostTest
 	{
 		var g = Obj("Gun", new Vector3(0, 0, 5), true); g.SetActive(false);
 		var s = g.AddComponent<selectGun>();
-		s.mainCam = mainCam; s.mainFP = Obj("FP", Vector3.zero);
+		s.mainCam = mainCam; s.mainFP = Obj("FP", Vector3.zero); s.mainFP.SetActive(false);
 		s.gunCam = Obj("GunCam", Vector3.zero); s.gunCam.SetActive(false);
 		s.shootButton = Obj("Shoot", Vector3.zero); s.backButton = Obj("Back", Vector3.zero); s.crossHair = Obj("Cross", Vector3.zero);
 		s.changeCamButton = Obj("ChangeCam", Vector3.zero);
@@ -32,7 +32,7 @@ public class J28_WeaponsTest : HostTest
 		Obj("key6", new Vector3(20, 0, 8), true);
 		s.key = Obj("Key", new Vector3(0, 3, 0)); s.keyLimit = Obj("KeyLimit", Vector3.zero);
 		s.selected = Obj("CamSwitch", Vector3.zero).AddComponent<SwitchCam>();
-		s.selected.mainCamOn = true;
+		s.selected.mainCam = mainCam; s.selected.mainFP = s.mainFP;
 		g.SetActive(true);
 		return s;
 	}
@@ -58,7 +58,7 @@ public class J28_WeaponsTest : HostTest
 		s.OnBack();
 		EngineHost.Step();
 		Assert.True(cam.activeSelf);
-		Assert.False(s.gunCam.activeSelf || s.shootButton.activeSelf);
+		Assert.False(s.mainFP.activeSelf || s.gunCam.activeSelf || s.shootButton.activeSelf);
 	}
 
 	[Fact]
