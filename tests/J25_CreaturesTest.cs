@@ -79,7 +79,8 @@ public class J25_CreaturesTest : HostTest
 		EngineHost.Step();
 		EngineHost.Tap(m.gameObject); // out of range
 		Assert.Equal(3, m.hurtAnim.boarHealth);
-		while (!m.canHurt) EngineHost.Step();
+		EngineHost.Run(2f); // charging at 3 units a second: now within 4
+		Assert.True(m.canHurt);
 		EngineHost.Tap(m.gameObject);
 		Assert.True(m.hurtAnim.hurt);
 		Assert.Equal("hurt", m.playAnim.anim);
