@@ -103,9 +103,13 @@ namespace UnityEngine
 		static void Render()
 		{
 			var cams = new List<Camera>();
+			var rendered = new List<GameObject>();
 			foreach (GameObject g in World.Objects())
 				if (!g.destroyed && g.activeInHierarchy)
+				{
 					foreach (Component c in g.components) if (c is Camera cam && cam.enabledFlag) cams.Add(cam);
+					if (g.components.Exists(c => c is Renderer r && r.enabled)) rendered.Add(g);
+				}
 			cams.Sort((a, b) => a.depth.CompareTo(b.depth));
 			try
 			{
@@ -114,8 +118,8 @@ namespace UnityEngine
 					if (cam.destroyed || !cam.enabledFlag || !cam.go.activeInHierarchy) continue;
 					Camera.current = cam;
 					SendToScripts(cam.go, "OnPreCull");
-					foreach (GameObject g in World.Objects())
-						if (!g.destroyed && g.activeInHierarchy && g.components.Exists(c => c is Renderer r && r.enabled)) SendToScripts(g, "OnWillRenderObject");
+					foreach (GameObject g in rendered)
+						if (!g.destroyed) SendToScripts(g, "OnWillRenderObject");
 					SendToScripts(cam.go, "OnPreRender");
 					SendToScripts(cam.go, "OnPostRender");
 				}
