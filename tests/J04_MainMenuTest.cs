@@ -32,8 +32,7 @@ public class J04_MainMenuTest : MenuTest
 
 		menu.ShowGameMessage("hello");
 		Assert.Equal("hello", Hud("NormalMessagePanel/MessageLabel").GetComponent<UILabel>().text);
-		// The start panel has no InitPanelController: Unity only logs it.
-		Assert.All(EngineHost.Errors, e => Assert.Contains("InitPanelController has no receiver", e));
+		Assert.Empty(EngineHost.Errors);
 
 		Click(Hud("StartPanel/PlayButton"));
 		Assert.Equal("LoadingScreenNew", Application.loadedLevelName);

@@ -153,7 +153,7 @@ public class J26_CutscenesTest : HostTest
 		cryptex.SetActive(true);
 		var exit = p.Button.AddComponent<CryptexExit>();
 		exit.chpaCam = chpa; exit.mainFP = fp; exit.cryptexCam = p.cryptexCam; exit.cube = p.cubeCollider; exit.button = p.Button;
-		exit.selected = sw; exit.cryptex = p;
+		exit.changeCam = button; exit.selected = sw; exit.cryptex = p;
 		EngineHost.Step();
 		EngineHost.Tap(button);
 		Assert.True(fp.activeSelf && sw.fpCamOn);
@@ -162,7 +162,7 @@ public class J26_CutscenesTest : HostTest
 		Assert.True(p.cryptexCam.activeSelf);
 		Assert.False(fp.activeSelf || button.activeSelf);
 		exit.ExitCrypteX();
-		Assert.True(fp.activeSelf);
+		Assert.True(fp.activeSelf && button.activeSelf);
 		Assert.False(chpa.activeSelf || p.cryptexCam.activeSelf);
 	}
 

@@ -47,7 +47,7 @@ public class J28_WeaponsTest : HostTest
 		Assert.False(s.shootButton.activeSelf);
 		EngineHost.Tap(s.gameObject);
 		Assert.True(s.gunCam.activeSelf);
-		Assert.False(cam.activeSelf);
+		Assert.False(cam.activeSelf || s.changeCamButton.activeSelf);
 		EngineHost.Step();
 		Assert.True(s.shootButton.activeSelf && s.crossHair.activeSelf);
 		s.OnShoot();
@@ -57,7 +57,7 @@ public class J28_WeaponsTest : HostTest
 		Assert.Equal(s.keyScale, s.key.transform.localScale);
 		s.OnBack();
 		EngineHost.Step();
-		Assert.True(cam.activeSelf);
+		Assert.True(cam.activeSelf && s.changeCamButton.activeSelf);
 		Assert.False(s.mainFP.activeSelf || s.gunCam.activeSelf || s.shootButton.activeSelf);
 	}
 

@@ -37,6 +37,7 @@ public class CryptexExit : MonoBehaviour
 		cryptexCam.SetActive (false);
 		cube.SetActive (true);
 		button.SetActive (false);
+		changeCam.SetActive (true);
 		print ("Collide Exit");
 		cryptex.cryptexSelected = false;
 	}

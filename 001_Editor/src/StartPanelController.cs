@@ -5,6 +5,9 @@ using UnityEngine;
 /// </summary>
 public class StartPanelController : MonoBehaviour {
 		
+	public void InitPanelController(){
+	}
+	
 	// Use this for initialization
 	void Start () {
 	

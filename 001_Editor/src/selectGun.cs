@@ -101,6 +101,7 @@ public class selectGun : MonoBehaviour {
 			mainFP.SetActive(true);
 		}
 		gunCam.SetActive(false);
+		changeCamButton.SetActive(true);
 		gunSelected = false;
 	}
 
