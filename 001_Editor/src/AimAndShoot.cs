@@ -22,6 +22,7 @@ public class AimAndShoot : MonoBehaviour {
 	private bool stoplooking;
 	private bool spheretapped;
 	private bool arrowtapped;
+	private bool shootpressed;
 	public static bool arrowshot,ballshot;
 	public static bool arrowtriggered,balltriggered;
 	private Vector3 pos;
@@ -38,6 +39,11 @@ public class AimAndShoot : MonoBehaviour {
 	}
 
 	void Update (){
+
+		// Presses are caught here every frame and handled in the next physics step.
+		if (shootbutton.activeSelf && Input.GetMouseButtonDown (0) && shootbutton.guiTexture.HitTest(Input.mousePosition)) {
+			shootpressed = true;
+		}
 
 		Aim ();
 		
@@ -79,8 +85,11 @@ public class AimAndShoot : MonoBehaviour {
 
 	void FixedUpdate () {
 
+		bool pressed = shootpressed;
+		shootpressed = false;
+
 		//Arrow shot - pressed shoot btton
-		if (FirstPersonView.switchaimcam && shootbutton.activeSelf && Input.GetMouseButtonDown (0) && shootbutton.guiTexture.HitTest(Input.mousePosition) && name == "Arrow1") {
+		if (FirstPersonView.switchaimcam && shootbutton.activeSelf && pressed && name == "Arrow1") {
 			
 			// The key drops only if the reticle was green at the moment of firing.
 			PlayShootAnimation.shootarrow = true;
@@ -96,7 +105,7 @@ public class AimAndShoot : MonoBehaviour {
 			arrowshot = true;
 
 		//Ball shot - pressed shoot btton
-		}else if(FirstPersonView.switchaim2cam && shootbutton.activeSelf && Input.GetMouseButtonDown (0) && shootbutton.guiTexture.HitTest(Input.mousePosition) &&name == "pSphere2"){
+		}else if(FirstPersonView.switchaim2cam && shootbutton.activeSelf && pressed &&name == "pSphere2"){
 			
 			PlayShootAnimation.shootball = true;
 			
