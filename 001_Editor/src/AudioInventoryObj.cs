@@ -39,8 +39,8 @@ public class AudioInventoryObj : MonoBehaviour {
     public SECTR_AudioCue diamondclickSound;
 
     private bool Hurt;
-    private float audio_volume;
-    private float music_volume;
+    private float audio_volume = -1f;
+    private float music_volume = -1f;
 
     private int PlayerHurtCount = 1;
 
@@ -57,8 +57,8 @@ public class AudioInventoryObj : MonoBehaviour {
     /// at most one event flag from the else-if chain.
     /// </summary>
     void Update() {
-        // Only pushes volume when the profile value differs from the cached one. The cache starts
-        // at 0, so a saved volume of 0 is never pushed on the first frame.
+        // Only pushes volume when the profile value differs from the cached one. The caches
+        // start at -1, so any saved volume, 0 included, is pushed on the first frame.
         if (Singleton<ProfileManager>.Instance.userProfile.SoundVolume != audio_volume) {
             audio_volume = Singleton<ProfileManager>.Instance.userProfile.SoundVolume;
 
