@@ -70,7 +70,8 @@ public class BirdTouchController : MonoBehaviour
 		}
 		
 		// Goes 0.2 below the current local height, over 0.3 seconds.
-		float target_y = birdAnimator.transform.localPosition.y-0.2f;
+		float start_y = birdAnimator.transform.localPosition.y;
+		float target_y = start_y-0.2f;
 		iTween.MoveTo(birdAnimator.gameObject, iTween.Hash("y", target_y, "islocal", true , "time", 0.3f));
 		iTween.RotateTo(birdAnimator.gameObject, iTween.Hash("x", -30,  "time", 0.3f));
 		
@@ -80,6 +81,9 @@ public class BirdTouchController : MonoBehaviour
 		Vector3 rotation_euler =  birdAnimator.gameObject.transform.eulerAngles;
 		rotation_euler.x = 0f;
 		birdAnimator.gameObject.transform.eulerAngles = rotation_euler;
+		Vector3 local_position = birdAnimator.transform.localPosition;
+		local_position.y = start_y;
+		birdAnimator.transform.localPosition = local_position;
 			
 		birdAnimator.speed = 1f;
 		isTouchEnable = true;
