@@ -64,6 +64,10 @@ public class BlockCamBehaviour : MonoBehaviour
 	bool rot;
 	float hittime;
 
+	//mouse press latched between fixed steps
+	bool clicked;
+	Vector3 clickpos;
+
 	public UnityEngine.ParticleSystem particle;
 
 	// Use this for initialization
@@ -84,6 +88,15 @@ public class BlockCamBehaviour : MonoBehaviour
 		ChangeTextColor();
 	}
 	
+	void Update()
+	{
+		if(Input.GetMouseButtonDown(0))
+		{
+			clicked = true;
+			clickpos = Input.mousePosition;
+		}
+	}
+
 	// Update is called once per frame
 	void FixedUpdate() 
 	{
@@ -111,6 +124,7 @@ public class BlockCamBehaviour : MonoBehaviour
 			if(!rarrow.activeSelf)
 				rarrow.SetActive(true);
 		}
+		clicked = false;
 	}
 	
 	/// <summary>
@@ -122,7 +136,7 @@ public class BlockCamBehaviour : MonoBehaviour
 		if(currentlook == "left")
 		{
 			if(!rot)
-				if(Input.GetMouseButtonDown(0) && rarrow.activeSelf && rarrow.guiTexture.HitTest(Input.mousePosition))
+				if(clicked && rarrow.activeSelf && rarrow.guiTexture.HitTest(clickpos))
 				{
 					rot = true;
 					hittime = Time.time;
@@ -133,7 +147,7 @@ public class BlockCamBehaviour : MonoBehaviour
 		else if(currentlook == "front")
 		{
 			if(!rot)
-				if(Input.GetMouseButtonDown(0) && rarrow.activeSelf && rarrow.guiTexture.HitTest(Input.mousePosition))
+				if(clicked && rarrow.activeSelf && rarrow.guiTexture.HitTest(clickpos))
 				{
 					rot = true;
 					hittime = Time.time;
@@ -141,7 +155,7 @@ public class BlockCamBehaviour : MonoBehaviour
 					ChangeTextColor();
 				}
 				else if(!rot)
-				if(Input.GetMouseButtonDown(0) && larrow.activeSelf && larrow.guiTexture.HitTest(Input.mousePosition))
+				if(clicked && larrow.activeSelf && larrow.guiTexture.HitTest(clickpos))
 				{
 					rot = true;
 					hittime = Time.time;
@@ -152,7 +166,7 @@ public class BlockCamBehaviour : MonoBehaviour
 		else if(currentlook == "right")
 		{
 			if(!rot)
-				if(Input.GetMouseButtonDown(0) && larrow.activeSelf && larrow.guiTexture.HitTest(Input.mousePosition))
+				if(clicked && larrow.activeSelf && larrow.guiTexture.HitTest(clickpos))
 				{
 					rot = true;
 					hittime = Time.time;
@@ -189,7 +203,7 @@ public class BlockCamBehaviour : MonoBehaviour
 	void Move()
 	{
 		if(travelling == false)
-			if(Input.GetMouseButtonDown(0) && farrow.activeSelf && farrow.guiTexture.HitTest(Input.mousePosition))
+			if(clicked && farrow.activeSelf && farrow.guiTexture.HitTest(clickpos))
 			{
 				if(currentpos == "start")
 				{
