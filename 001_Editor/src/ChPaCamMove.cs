@@ -56,7 +56,7 @@ public class ChPaCamMove : MonoBehaviour {
 	} 
 	
 	// Update is called once per frame
-	void FixedUpdate() 
+	void Update() 
 	{
 		
 		// Camera input is ignored while the inventory popup is open.
