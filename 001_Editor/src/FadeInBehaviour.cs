@@ -21,7 +21,8 @@ public class FadeInBehaviour : MonoBehaviour {
         if (transit)
         {
             // Fades at 0.25 per second, so a fade from 0.75 lasts 3 seconds.
-            opacity -= 0.25f * Time.deltaTime;
+            if (Event.current.type == EventType.Repaint)
+                opacity -= 0.25f * Time.deltaTime;
             col = GUI.color;
             col.a = opacity;
             // GUI.color stays at the faded alpha afterwards for later GUI drawing in this pass.
