@@ -14,6 +14,7 @@ public class FireWeaponScript : MonoBehaviour {
 	private Vector3 direction;
 	private Quaternion lookrot;
 	private float speed;
+	private float step;
 	private bool clicked;
 	private float clicktime;
 	public GameObject parent;
@@ -30,7 +31,7 @@ public class FireWeaponScript : MonoBehaviour {
 	{
 		// The isKinematic test means only projectiles that were not clicked and have not yet
 		// dropped can do damage.
-		if(Vector3.Distance(transform.position, target.position) < 0.01f && rigidbody.isKinematic)
+		if(Vector3.Distance(transform.position, target.position) < Mathf.Max(0.01f, step) && rigidbody.isKinematic)
 		{
 			gameObject.SetActive(false);
 			DestroyScript.playerhealth -= 0.05f;
@@ -67,7 +68,8 @@ public class FireWeaponScript : MonoBehaviour {
 		lookrot = Quaternion.LookRotation(direction);
 		transform.rotation = Quaternion.Lerp(transform.rotation, lookrot, 5 * Time.deltaTime);
 		// Speed is scaled by the parent's x scale so flight keeps pace with a scaled scene.
-		transform.Translate(new Vector3(0,0,1) * speed * parent.transform.localScale.x * Time.deltaTime);
+		step = speed * parent.transform.localScale.x * Time.deltaTime;
+		transform.Translate(new Vector3(0,0,1) * step);
 	}
 	
 	void OnMouseDown()
