@@ -323,6 +323,8 @@ public class FirstPersonExterior : MonoBehaviour
 		
 		rotationArrows.SetActive(true);
 		
+		megabook.SetActive(true);
+		
 		fpcam.SetActive (true);
 		treasurecam.SetActive(false);
 		skullcam.SetActive(false);
@@ -633,9 +635,13 @@ public class FirstPersonExterior : MonoBehaviour
 			
 			//Check if player touch is within the left upper move button input.
 			i = 0;
+			moveLeftUpperSelected = false;
+			moveRightLowerSelected = false;
+			moveLeftLowerSelected = false;
+			moveRightUpperSelected = false;
 			// All four diagonal buttons are tested in one loop. The first touch that hits any of
-			// them breaks the loop, so flags tested later in the order keep their value from the
-			// previous frame.
+			// them breaks the loop; all four flags are cleared before it, so only the hit button
+			// stays set.
 			while(i < Input.touchCount)
 			{
 				if(leftUpper.guiTexture.HitTest(Input.GetTouch(i).position))
