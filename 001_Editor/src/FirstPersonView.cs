@@ -620,7 +620,8 @@ public class FirstPersonView:MonoBehaviour {
 					Transform rtarr=rotationArrows.transform.FindChild("RTArrow");
 					Transform rbarr=rotationArrows.transform.FindChild("RBArrow");
 					// Only one diagonal can be set per loop pass. The first matching arrow on a
-					// touch breaks out, and the flags checked after it keep their earlier values.
+					// touch breaks out, and the other diagonal flags stay cleared.
+					moveLeftUpperSelected=moveRightLowerSelected=moveLeftLowerSelected=moveRightUpperSelected=false;
 					for (i=0;i<Input.touchCount;i++) 
 					{
 						if(ltarr.guiTexture.HitTest(Input.GetTouch(i).position)){
