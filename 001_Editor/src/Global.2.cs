@@ -8,13 +8,14 @@ using SmartLocalization;
 public class GameUtil {
 
     /// <summary>
-    /// The WWW request is read without waiting for it to finish, so the texture may not be loaded
-    /// yet; any exception yields null.
+    /// The WWW request is waited on until it finishes before the texture is read; any exception
+    /// yields null.
     /// </summary>
     public static Texture GetPlayerProfilePicture(string profilePictureUrl)
     {
         try{
             WWW www = new WWW(profilePictureUrl);
+            while (!www.isDone) { }
 
             var texturePicture = www.texture;
             return texturePicture;
