@@ -35,7 +35,7 @@ public class GunChPaCamMove : MonoBehaviour {
 		}
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		Move ();
 
 		
