@@ -21,9 +21,15 @@ public class LabelLocalization : MonoBehaviour {
 
 	void Awake()
 	{
-		// Subscribed in Awake so language changes before Start are not missed; nothing here
+		// Subscribed in Awake so language changes before Start are not missed; OnDestroy
 		// unsubscribes.
 		LanguageManager.Instance.OnChangeLanguage += OnLanguageChanged;
+	}
+
+	void OnDestroy()
+	{
+		if (LanguageManager.HasInstance)
+			LanguageManager.Instance.OnChangeLanguage -= OnLanguageChanged;
 	}
 	
 	// Use this for initialization
