@@ -45,6 +45,7 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 	public AudioSource asrc;
 	float lookrot;
 	Color col;
+	bool mouseclicked;
 	
 	void OnEnable() {
 		currentindex = 0;
@@ -62,6 +63,7 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 	
 	void Update()
 	{
+		if(Input.GetMouseButtonDown(0)) mouseclicked = true;
 		if(inventory.activeSelf || inventorypopup.activeSelf)
 		{
 			if(larrow.activeSelf) 
@@ -97,13 +99,13 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 	            {
 	                // Forward travel is allowed only when facing within 45 degrees of this
 	                // waypoint's set heading; any other forward click takes the fake path.
-	                if ((Mathf.Floor(Mathf.Abs(lavacam.transform.eulerAngles.y - waypointinitial[currentindex]))) < 45.0f)
+	                if ((Mathf.Floor(Mathf.Abs(Mathf.DeltaAngle(lavacam.transform.eulerAngles.y, waypointinitial[currentindex])))) < 45.0f)
 	                {
 	                    Traverse();
 	                }
 	                else
 	                {
-	                    if (Input.GetMouseButtonDown(0) 
+	                    if (mouseclicked 
 							&& farrow.activeSelf 
 							&& farrow.guiTexture.HitTest(Input.mousePosition)) 
 						{
@@ -113,7 +115,7 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 	            }
 	            else 
 				{
-	                if (Input.GetMouseButtonDown(0) 
+	                if (mouseclicked 
 						&& farrow.activeSelf 
 						&& farrow.guiTexture.HitTest(Input.mousePosition)) 
 					{
@@ -124,14 +126,14 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 	            if (falsetravel) FalseTravel();
 	        }
 			
-	        if (Input.GetMouseButtonDown(0) 
+	        if (mouseclicked 
 				&& larrow.activeSelf 
 				&& larrow.guiTexture.HitTest(Input.mousePosition) 
 				&& !rot && !travelling) {
 	            rotleft = true;
 	        }
 	
-	        if (Input.GetMouseButtonDown(0) 
+	        if (mouseclicked 
 				&& rarrow.activeSelf 
 				&& rarrow.guiTexture.HitTest(Input.mousePosition) 
 				&& !rot && !travelling) {
@@ -154,6 +156,7 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 				lookrot = compassneedle.transform.localEulerAngles.y;
 			}
 		}
+		mouseclicked = false;
     }
 
     //This function handles the camera rotation logic
@@ -231,7 +234,7 @@ public class LavaPathCameraTraversal : MonoBehaviour {
     //This function handles the forward traversal of the camera
     void Traverse()
     {
-        if (Input.GetMouseButtonDown(0) 
+        if (mouseclicked 
 			&& farrow.activeSelf 
 			&& farrow.guiTexture.HitTest(Input.mousePosition) && !travelling) 
 		{
