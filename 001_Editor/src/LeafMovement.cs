@@ -196,6 +196,15 @@ public class LeafMovement: MonoBehaviour
 			{
 				rotationstarted = false;
 				
+				if (rotateleft)
+				{
+					index -= 1;
+				}
+				else if (rotateright)
+				{
+					index += 1;
+				}
+				
 				rotateleft = false;
 				rotateright = false;
 		
