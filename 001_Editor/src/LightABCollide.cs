@@ -80,7 +80,7 @@ public class LightABCollide : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// isCollide is never cleared here; exit only hides side lights and the effect.
+	/// isCollide is set on enter and cleared on exit; exit also hides side lights and the effect.
 	/// </summary>
 	public void OnTriggerEnter(Collider col){
 		if (col.tag == "HollowSideB"){
@@ -105,6 +105,7 @@ public class LightABCollide : MonoBehaviour {
 			showL3.showLight = false;
 			showL4.showLight = false;
 			sun_connect_effect.SetActive(false);
+			isCollide = false;
 		}
 	}
 }
