@@ -114,17 +114,17 @@ public class MainAnim: MonoBehaviour
 				// ends it.
 				cam.transform.position = Vector3.Lerp(cam.transform.position, iniPos.transform.position, Time.deltaTime*2f);
 			
-				// Euler angles are lerped component-wise, so a pair like 350 and 10 would swing
-				// the long way round.
-				cam.transform.localEulerAngles = Vector3.Lerp(cam.transform.localEulerAngles, iniPos.transform.localEulerAngles, Time.deltaTime*2f);
+				// Rotation is slerped as a quaternion, so a pair like 350 and 10 takes the short
+				// way round.
+				cam.transform.localRotation = Quaternion.Slerp(cam.transform.localRotation, iniPos.transform.localRotation, Time.deltaTime*2f);
 			
 				if (Vector3.Distance(cam.transform.position, iniPos.transform.position) < 0.01f)
 				{
 					cam.transform.position = iniPos.transform.position;
 				
-					if (Vector3.Distance(cam.transform.localEulerAngles, iniPos.transform.localEulerAngles) < 0.01f)
+					if (Quaternion.Angle(cam.transform.localRotation, iniPos.transform.localRotation) < 0.01f)
 					{
-						cam.transform.localEulerAngles = iniPos.transform.localEulerAngles;
+						cam.transform.localRotation = iniPos.transform.localRotation;
 					}
 				}
 				
@@ -146,15 +146,15 @@ public class MainAnim: MonoBehaviour
 				
 				cam.transform.position = Vector3.Lerp(cam.transform.position, camPosB.transform.position, Time.deltaTime*2f);
 			
-				cam.transform.localEulerAngles = Vector3.Lerp(cam.transform.localEulerAngles, camPosB.transform.localEulerAngles, Time.deltaTime*2f);
+				cam.transform.localRotation = Quaternion.Slerp(cam.transform.localRotation, camPosB.transform.localRotation, Time.deltaTime*2f);
 			
 				if (Vector3.Distance(cam.transform.position, camPosB.transform.position) < 0.01f)
 				{
 					cam.transform.position = camPosB.transform.position;
 				
-					if (Vector3.Distance(cam.transform.localEulerAngles, camPosB.transform.localEulerAngles) < 0.01f)
+					if (Quaternion.Angle(cam.transform.localRotation, camPosB.transform.localRotation) < 0.01f)
 					{
-						cam.transform.localEulerAngles = camPosB.transform.localEulerAngles;
+						cam.transform.localRotation = camPosB.transform.localRotation;
 					}
 				}
 				
@@ -176,15 +176,15 @@ public class MainAnim: MonoBehaviour
 			{
 				cam.transform.position = Vector3.Lerp(cam.transform.position, iniPos.transform.position, Time.deltaTime*2f);
 			
-				cam.transform.localEulerAngles = Vector3.Lerp(cam.transform.localEulerAngles, iniPos.transform.localEulerAngles, Time.deltaTime*2f);
+				cam.transform.localRotation = Quaternion.Slerp(cam.transform.localRotation, iniPos.transform.localRotation, Time.deltaTime*2f);
 			
 				if (Vector3.Distance(cam.transform.position, iniPos.transform.position) < 0.01f)
 				{
 					cam.transform.position = iniPos.transform.position;
 				
-					if (Vector3.Distance(cam.transform.localEulerAngles, iniPos.transform.localEulerAngles) < 0.01f)
+					if (Quaternion.Angle(cam.transform.localRotation, iniPos.transform.localRotation) < 0.01f)
 					{
-						cam.transform.localEulerAngles = iniPos.transform.localEulerAngles;
+						cam.transform.localRotation = iniPos.transform.localRotation;
 					}
 					
 					if (cam.transform.position == iniPos.transform.position && cam.transform.localEulerAngles == iniPos.transform.localEulerAngles)
@@ -271,15 +271,15 @@ public class MainAnim: MonoBehaviour
 			{
 				cam.transform.position = Vector3.Lerp(cam.transform.position, iniPos.transform.position, Time.deltaTime*2f);
 			
-				cam.transform.localEulerAngles = Vector3.Lerp(cam.transform.localEulerAngles, iniPos.transform.localEulerAngles, Time.deltaTime*2f);
+				cam.transform.localRotation = Quaternion.Slerp(cam.transform.localRotation, iniPos.transform.localRotation, Time.deltaTime*2f);
 			
 				if (Vector3.Distance(cam.transform.position, iniPos.transform.position) < 0.01f)
 				{
 					cam.transform.position = iniPos.transform.position;
 					
-					if (Vector3.Distance(cam.transform.localEulerAngles, iniPos.transform.localEulerAngles) < 0.01f)
+					if (Quaternion.Angle(cam.transform.localRotation, iniPos.transform.localRotation) < 0.01f)
 					{
-						cam.transform.localEulerAngles = iniPos.transform.localEulerAngles;
+						cam.transform.localRotation = iniPos.transform.localRotation;
 					}
 				
 			
