@@ -61,5 +61,13 @@ public class J08_DialogsTest : MenuTest
 		popup.ClickNo();
 		Assert.Equal("okFalse", answer);
 		Assert.False(popup.message_parent_yesno.activeSelf);
+
+		// an OK callback that opens the next message leaves that message up with its own callback
+		GameSceneUIManager.GetInstance().ShowMessage("Found a key", () => GameSceneUIManager.GetInstance().ShowMessage("Try the door", () => answer += "next"));
+		popup.OnClickOK();
+		Assert.True(popup.message_parent_ok.activeSelf);
+		Assert.Equal("Try the door", popup.message_label_ok.text);
+		popup.OnClickOK();
+		Assert.Equal("okFalsenext", answer);
 	}
 }

@@ -34,17 +34,19 @@ public class MessagePopupScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Callbacks run before the popup hides and all are cleared afterwards, so each is called at
+	/// Callbacks are cleared and the popup hides before they run, so each is called at
 	/// most once.
 	/// </summary>
 	public void OnClickOK(){
-		if(message_callback_func != null){
-			message_callback_func ();
-		}
+		message_callback_del callbacks = message_callback_func;
 
 		message_parent_ok.SetActive (false);
 
 		message_callback_func = null;
+
+		if(callbacks != null){
+			callbacks ();
+		}
 	}
 
 ///////
