@@ -43,6 +43,9 @@ public class WolfAIScript : MonoBehaviour
 
 	void Update()
     {
+		if (indexOfArray >= wayPointsForWildWolf.Length) {
+			indexOfArray = 0;
+		}
 		// A waypoint counts as reached within 0.8 units, and the agent must be enabled to patrol.
 		if (Vector3.Distance (wolfGameObject.transform.position, wayPointsForWildWolf [indexOfArray].transform.position) >= 0.8f &&
 		    wolfNavMeshAgent.enabled == true) {
