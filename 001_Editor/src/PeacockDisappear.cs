@@ -27,7 +27,7 @@ public class PeacockDisappear : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		PeacockTexture.color = new Color(255f, 255f, 255f, 255f);
+		PeacockTexture.color = new Color(1f, 1f, 1f, 1f);
 		March = true;
 		Run = false;
 		speed = 0.2f;
