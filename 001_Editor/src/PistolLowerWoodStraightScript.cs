@@ -208,15 +208,15 @@ public class PistolLowerWoodStraightScript : MonoBehaviour {
 		
 		float t = 0.0f;
 		Vector3 startingPos = transform.localPosition;
+		Vector3 startingPosCam = cam.transform.localPosition;
 		Quaternion startingRotation = transform.localRotation;
 		while(t < 1.0f)
 		{
 			t += Time.deltaTime * (Time.timeScale/1f);
 			transform.localPosition = Vector3.Lerp(startingPos, LowerWoodStraightPositionThree.transform.localPosition, t);
 			transform.localRotation = Quaternion.Lerp(startingRotation, LowerWoodStraightPositionThree.transform.localRotation, t);
-			// Lerps from the part's start position, not the camera's, so the camera jumps to that
-			// position on the first frame and then follows the part.
-			cam.transform.localPosition = Vector3.Lerp(startingPos,transform.localPosition,t);
+			// Lerps from the camera's start position toward the part as it moves.
+			cam.transform.localPosition = Vector3.Lerp(startingPosCam,transform.localPosition,t);
 			cam.transform.LookAt(transform);
 			yield return 0;
 		}
