@@ -44,6 +44,7 @@ public class PlayerMoveScript : MonoBehaviour
 	{
 		// Joystick axes are turned into a world direction relative to the player, then normalised
 		// so speed comes only from the stronger axis below.
+		float verticalSpeed = MoveDirection.y;
 		MoveDirection = transform.TransformDirection (movementJoystic.JoystickAxis.x, 0, movementJoystic.JoystickAxis.y);
 		MoveDirection.Normalize ();
 		
@@ -60,13 +61,16 @@ public class PlayerMoveScript : MonoBehaviour
 		} else {
 			MoveDirection *= sidestepSpeed * MagnitudeXY.x;
 		}
-		if (Input.GetButton ("Jump")) {
-			// Jump replaces vertical speed, but the value is rebuilt each frame, so it lasts only
-			// while the button is held.
-			MoveDirection.y = JumpSpeed;
+		if (charactercontroller.isGrounded) {
+			verticalSpeed = 0;
+			if (Input.GetButton ("Jump")) {
+				// Jump replaces vertical speed, and is only possible while standing on the ground.
+				verticalSpeed = JumpSpeed;
+			}
 		}
+		MoveDirection.y = verticalSpeed;
 		
-		// Gravity is taken off once per frame rather than accumulated, so falling speed never
+		// Gravity is taken off the vertical speed kept from the previous frame, so falling speed
 		// builds up.
 		MoveDirection.y -= gravity * Time.deltaTime;
 		
