@@ -148,6 +148,24 @@ public class J22_LeversTest : HostTest
 		Assert.InRange(gate.gate2.transform.position.x, 1.9f, 2f);
 	}
 
+	// A door that swings open to a negative angle closes back to zero and opens again on the next tap.
+	[Fact]
+	public void TheDoorOpensClosesAndOpensAgain()
+	{
+		J18_SecretaryDeskTest.MainCamera();
+		var go = Box("door", new Vector3(0, 0, 5));
+		var door = go.AddComponent<RotateDoor>();
+		door.item = new GameObject("leaf");
+		door.openLimit = new Vector3(0, -90, 0);
+		go.SetActive(true);
+		EngineHost.Tap(go); EngineHost.Run(5f);
+		Assert.True(door.isOpen);
+		EngineHost.Tap(go); EngineHost.Run(5f);
+		Assert.False(door.isOpen);
+		EngineHost.Tap(go); EngineHost.Run(5f);
+		Assert.True(door.isOpen);
+	}
+
 	// The coin table: a coin, the widow chair, the compass, then the G closes it and slides the wall open.
 	[Fact]
 	public void TheCoinTableOpensInThreeStagesAndClosingItSlidesTheWallOpen()
