@@ -37,7 +37,7 @@ public class RotateMetal : MonoBehaviour {
 		} else if (count == 2 && isOpen == true) {
 			playClose = true;
 			item.transform.localEulerAngles = Vector3.Lerp(itemRotation, closeLimit, Time.deltaTime*2f);
-			if (Vector3.Distance(item.transform.localEulerAngles, closeLimit) < 0.05f) {
+			if (Vector3.Distance(itemRotation, closeLimit) < 0.05f) {
 				item.transform.localEulerAngles = closeLimit;
 				isOpen = false;
 				count = 0;
