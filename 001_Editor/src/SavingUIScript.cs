@@ -9,6 +9,6 @@ public class SavingUIScript : MonoBehaviour
         if(Debug.isDebugBuild) {
             Debug.Log("HideSavingUI ");
         }
-        gameObject.SetActive(true);
+        gameObject.SetActive(false);
     }	
 }
