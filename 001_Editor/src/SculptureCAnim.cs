@@ -41,8 +41,10 @@ public class SculptureCAnim : MonoBehaviour {
 			animation.Play ("Open");
 			playOpen = true;
 			lightCollider.collider.enabled = true;
-			// Only one lerp step at 5x deltaTime, since playOpen stops this branch next frame.
-			lightCollider.transform.position = Vector3.Lerp(lightCollider.transform.position,lightLerp.transform.position,Time.deltaTime * 5f);
 				}
+		// One lerp step at 5x deltaTime each frame once playOpen is set.
+		if (playOpen) {
+			lightCollider.transform.position = Vector3.Lerp(lightCollider.transform.position,lightLerp.transform.position,Time.deltaTime * 5f);
+		}
 	}
 }
