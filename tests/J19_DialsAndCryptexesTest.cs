@@ -87,4 +87,32 @@ public class J19_DialsAndCryptexesTest : HostTest
 		Assert.False(OpenLogic.playAnim);
 		Assert.DoesNotContain(419, Singleton<ProfileManager>.Instance.userProfile.SolvedPuzzleIdList);
 	}
+
+	// The letter dial: each letter is taken by turning the dial to its angle and pressing; A sits at 0, read as 359 just below it.
+	[Fact]
+	public void TheLetterDialTakesItsEightLettersInOrder()
+	{
+		Sequence.sequence = false;
+		DestroyScript.playerhealth = 1f;
+		J18_SecretaryDeskTest.MainCamera();
+		var go = new GameObject("DialButton");
+		go.SetActive(false);
+		go.transform.position = new Vector3(0, 0, 5);
+		go.AddComponent<BoxCollider>();
+		var dial = go.AddComponent<Sequence>();
+		dial.text_circle_obj = new GameObject("TextCircle").transform;
+		dial.textg = new GameObject("G"); dial.texto = new GameObject("O"); dial.textl = new GameObject("L"); dial.textg2 = new GameObject("G2");
+		dial.texto2 = new GameObject("O2"); dial.textt = new GameObject("T"); dial.texth = new GameObject("H"); dial.texta = new GameObject("A");
+		dial.script = new GameObject("SpikeTile").AddComponent<SpikeTileScript>();
+		dial.script.gameObject.SetActive(false);
+		go.SetActive(true);
+		foreach (float angle in new float[] { 126, 234, 144, 126, 234, 36, 342, 359 })
+		{
+			dial.text_circle_obj.eulerAngles = new Vector3(0, angle, 0);
+			EngineHost.Tap(go);
+		}
+		Assert.True(Sequence.sequence);
+		Assert.False(dial.script.rise);
+		Assert.Equal(1f, DestroyScript.playerhealth);
+	}
 }

@@ -34,7 +34,7 @@ public class Sequence : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Uses world euler y, in 0..360, so target 0 is matched only near 0 and not near 360.
+		// Uses world euler y, in 0..360, so target 0 is matched near 0 and near 360.
 		rotation = text_circle_obj.eulerAngles;
 
 		// Letters must be confirmed in this fixed order; each branch needs every earlier flag, and
@@ -81,7 +81,7 @@ public class Sequence : MonoBehaviour {
 				set = false;
 				texth.SetActive(true);
 			}
-		}else if (Mathf.Abs(rotation.y) < 5 && G1 == true && O1 == true && L1 == true  && G2 == true  && O2 == true && T1 == true  && H1 == true  && A1 == false){
+		}else if (Mathf.Abs(Mathf.DeltaAngle(rotation.y, 0)) < 5 && G1 == true && O1 == true && L1 == true  && G2 == true  && O2 == true && T1 == true  && H1 == true  && A1 == false){
 			if (set == true){
 				A1 = true;
 				set = false;
