@@ -66,14 +66,14 @@ public class SurfaceWaterScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Every SurfaceWaterScript writes the same static flag each frame, so any instance not named
-	/// Water7 resets it to false and the result depends on update order.
+	/// Only the instance named Water7 writes the static flag each frame, so other instances
+	/// do not affect it.
 	/// </summary>
 	void TestGame(){
 		if(receivingwater == true && name=="Water7"){ // sets a boolean to true if wateris reaching leaf7
 			CameraMovement.leaf7water = true;
 		}
-		else{
+		else if(name=="Water7"){
 			CameraMovement.leaf7water = false;
 		}
 	
