@@ -32,7 +32,7 @@ public class SwitchTelescopeView: MonoBehaviour {
 	
 	}
 
-	void FixedUpdate () {
+	void LateUpdate () {
         // Escape leaves only the telescope view. Update restores the main view on a later frame.
         if (Input.GetKeyDown(KeyCode.Escape) && telcam)
             telcam = false;
