@@ -47,8 +47,9 @@ public class TelescopeController : MonoBehaviour {
 
             // The vertical drag changes z (roll), not x.
             newrotation.z = transform.rotation.eulerAngles.z + (yinc);
-            // Clamp works on raw euler values, which are 0..360. A negative downrange therefore
-            // matches only 0, so the angle stays between 0 and uprange.
+            // Maps 0..360 roll to -180..180 so that a negative downrange clamps correctly.
+            if (downrange < 0 && newrotation.z > 180)
+                newrotation.z -= 360;
             newrotation.z = Mathf.Clamp(newrotation.z, downrange, uprange);
 
 
