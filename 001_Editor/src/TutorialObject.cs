@@ -12,6 +12,6 @@ public class TutorialObject {
 	[XmlAttribute("TutorialTitle")]
 	public String TutorialTitle;
 	
-	[XmlAttribute("TutorialNode")]
+	[XmlElement("TutorialNode")]
 	public List<TutorialNode> TutorialNodeList;
 }
