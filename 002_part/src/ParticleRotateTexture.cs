@@ -34,10 +34,10 @@ public class ParticleRotateTexture : MonoBehaviour{
 		
 		// Example with 5 textures, rate 1, time 30 and initindex 3: 1.5 % 4 + 3 = 4.5. That
 		// exceeds 4, so it wraps to 0.5, showing textures 0 and 1 at mix 0.5.
-		currentindex = (counter * framesPerSecond / 20) % (rotate_texture.Length - 1) + initindex;
+		currentindex = (counter * framesPerSecond / 20) % Mathf.Max(rotate_texture.Length - 1, 1) + initindex;
 		if (currentindex > rotate_texture.Length - 1) currentindex = currentindex - (rotate_texture.Length - 1);
 		currentTexture1 = rotate_texture[(int)(currentindex)] as Texture2D;
-		currentTexture2 = rotate_texture[(int)(currentindex + 1)] as Texture2D;
+		currentTexture2 = rotate_texture[Mathf.Min((int)(currentindex + 1), rotate_texture.Length - 1)] as Texture2D;
 		
 		mix = ((counter * framesPerSecond)/ 20) % 1;
 
