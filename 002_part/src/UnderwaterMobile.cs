@@ -53,7 +53,6 @@ public class UnderwaterMobile : MonoBehaviour {
 		RenderSettings.fogMode=savefogmode;
 		RenderSettings.skybox=saveskybox;
 		RenderSettings.fog=savefogstatus;
-		RenderSettings.fog=true;
 		if(underwatercaustics!=null)underwatercaustics.SetActive(false);
 		if(underwatersound!=null)underwatersound.enabled=false;
 		// Surfacing lifts this object by underwaterjump. SetShaderDown lowers it by the same
