@@ -310,7 +310,8 @@ public class AD1099Script : MonoBehaviour {
 	void OnGUI(){
 		if(playerhurt){
 			// From 0.75 at 0.25 per second, the red overlay fades out in about 3 seconds.
-			opacity -= 0.25f*Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f*Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

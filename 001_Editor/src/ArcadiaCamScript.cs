@@ -21,7 +21,8 @@ public class ArcadiaCamScript : MonoBehaviour {
 		if(playerhurt){
 			// Fades 0.25 alpha per second, so the 0.75 set by a spear hit clears in about 3
 			// seconds.
-			opacity -= 0.25f*Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f*Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

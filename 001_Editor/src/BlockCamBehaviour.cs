@@ -422,7 +422,8 @@ public class BlockCamBehaviour : MonoBehaviour
 		if(playerhurt)
 		{
 			// Starting at 0.75 and fading 0.25 per second, the red overlay lasts 3 seconds.
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

@@ -117,7 +117,8 @@ public class FallScript : MonoBehaviour
 			// through DestroyScript.
 			if (opacity < 1.0f)
 			{
-				opacity += Time.deltaTime;
+				if (Event.current.type == EventType.Repaint)
+					opacity += Time.deltaTime;
 				col = GUI.color;
 				col.a = opacity;
 				GUI.color = col;
@@ -132,7 +133,8 @@ public class FallScript : MonoBehaviour
 		}
 		else if (playerhurt)
 		{
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

@@ -287,7 +287,8 @@ void OnGUI()
 	// out alone.
 	if (transit)
 		{
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;
@@ -300,7 +301,8 @@ void OnGUI()
 	// single frame.
 	if (playerhurt)
 	{
-		opacity -= 0.25f * Time.deltaTime;
+		if (Event.current.type == EventType.Repaint)
+			opacity -= 0.25f * Time.deltaTime;
 		col = GUI.color;
 		col.a = opacity;
 		GUI.color = col;

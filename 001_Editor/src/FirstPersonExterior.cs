@@ -356,7 +356,8 @@ public class FirstPersonExterior : MonoBehaviour
 			// second, so they share one value. Starting from 0.75, the fade-in ends after 3
 			// seconds. The hurt flash lasts only as long as the opacity that was set before
 			// playerhurt became true.
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;
@@ -368,7 +369,8 @@ public class FirstPersonExterior : MonoBehaviour
 		}
 		if (playerhurt == true)
 		{
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

@@ -183,7 +183,8 @@ public class FirstPersonShip : MonoBehaviour {
 		if (transit == true) {
 		
 			// At 0.25 per second, 0.75 alpha fades out in about 3 seconds.
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			
 			
@@ -202,7 +203,8 @@ public class FirstPersonShip : MonoBehaviour {
 
 			print ("Playerhurt Scaled");
 
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			
 			

@@ -383,7 +383,8 @@ public class FirstPersonView:MonoBehaviour {
 		if(transit){
 			// The scene-start fade uses tex. OnEnable sets it to 0.75 and it clears transit once
 			// opacity reaches zero.
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;
@@ -394,7 +395,8 @@ public class FirstPersonView:MonoBehaviour {
 		// The hurt flash uses tex2. Move resets opacity to 0.75 when it sets playerhurt, so a hit
 		// during the start fade restarts the shared opacity for both overlays.
 		if(playerhurt){
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

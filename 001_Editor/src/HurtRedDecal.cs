@@ -26,7 +26,8 @@ public class HurtRedDecal : MonoBehaviour
         if (playerhurt)
         {
             // Starting at 0.75 and fading at 0.25 per second, the overlay lasts about 3 seconds.
-            opacity -= 0.25f * Time.deltaTime;
+            if (Event.current.type == EventType.Repaint)
+                opacity -= 0.25f * Time.deltaTime;
             col = GUI.color;
             col.a = opacity;
             GUI.color = col;

@@ -352,7 +352,8 @@ public class LavaPathCameraTraversal : MonoBehaviour {
 	void OnGUI () {
 		if(playerhurt){
 			// Flash fades from 0.75 at 0.25 per second, about 3 seconds.
-			opacity -= 0.25f * Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f * Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;

@@ -36,7 +36,8 @@ public class TrolleyCameraScript : MonoBehaviour {
 	void OnGUI(){
 		if(playerhurt){
 			// Same fade as ArcadiaCamScript: 0.75 clears in about 3 seconds.
-			opacity -= 0.25f*Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				opacity -= 0.25f*Time.deltaTime;
 			col = GUI.color;
 			col.a = opacity;
 			GUI.color = col;
