@@ -64,6 +64,9 @@ public class AD1099Script : MonoBehaviour {
 
 	private bool rot;
 	private float hittime;
+	//mouse press latched between fixed steps
+	private bool clicked;
+	private Vector3 clickpos;
 	private int index;
 
 
@@ -82,6 +85,13 @@ public class AD1099Script : MonoBehaviour {
 		ChangeTextColor();
 	}
 
+	void Update () {
+		if(Input.GetMouseButtonDown(0)){
+			clicked = true;
+			clickpos = Input.mousePosition;
+		}
+	}
+
 	void FixedUpdate () {
 
 		// A false lunge runs on its own; looking and moving are suspended until it fully returns.
@@ -94,32 +104,33 @@ public class AD1099Script : MonoBehaviour {
 			Look();
 			Move();
 		}
+		clicked = false;
 	}
 
 	void ChangeLook(){
 		if(currentlook == "left"){
 			// No further left from left or right from right: side views can only turn back to
 			// front. rot ignores arrow clicks for 1 second after each turn.
-			if(!rot && Input.GetMouseButtonDown(0) && rarrow.activeSelf && rarrow.guiTexture.HitTest(Input.mousePosition)){
+			if(!rot && clicked && rarrow.activeSelf && rarrow.guiTexture.HitTest(clickpos)){
 				rot = true;
 				hittime = Time.time;
 				currentlook = "front";
 				ChangeTextColor();
 			}
 		}else if(currentlook == "front"){
-			if(!rot && Input.GetMouseButtonDown(0) && rarrow.activeSelf && rarrow.guiTexture.HitTest(Input.mousePosition)){
+			if(!rot && clicked && rarrow.activeSelf && rarrow.guiTexture.HitTest(clickpos)){
 				rot = true;
 				hittime = Time.time;
 				currentlook = "right";
 				ChangeTextColor();
-			}else if(!rot && Input.GetMouseButtonDown(0) && larrow.activeSelf && larrow.guiTexture.HitTest(Input.mousePosition)){
+			}else if(!rot && clicked && larrow.activeSelf && larrow.guiTexture.HitTest(clickpos)){
 				rot = true;
 				hittime = Time.time;
 				currentlook = "left";
 				ChangeTextColor();
 			}
 		}else if(currentlook == "right"){
-			if(!rot && Input.GetMouseButtonDown(0) && larrow.activeSelf && larrow.guiTexture.HitTest(Input.mousePosition)){
+			if(!rot && clicked && larrow.activeSelf && larrow.guiTexture.HitTest(clickpos)){
 				rot = true;
 				hittime = Time.time;
 				currentlook = "front";
@@ -148,7 +159,7 @@ public class AD1099Script : MonoBehaviour {
 	}
 
 	void Move(){
-		if(!travelling && Input.GetMouseButtonDown(0) && farrow.activeSelf && farrow.guiTexture.HitTest(Input.mousePosition)){
+		if(!travelling && clicked && farrow.activeSelf && farrow.guiTexture.HitTest(clickpos)){
 			// Accepted sequence is front, right, left, right, front, left. Any other look at a
 			// tile sets falsetravel instead of moving.
 			if(currentpos == "start"){

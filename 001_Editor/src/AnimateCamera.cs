@@ -19,12 +19,20 @@ public class AnimateCamera : MonoBehaviour {
 	private Vector3 temp;
 	private bool in1; 
 	private bool in2;
+	//mouse press latched between fixed steps
+	private bool clicked;
 
 
 
 	// Use this for initialization
 	void Start () {
 	
+	}
+
+	void Update () {
+		if(Input.GetMouseButtonDown(0)){
+			clicked = true;
+		}
 	}
 
 	void FixedUpdate () {
@@ -105,7 +113,7 @@ public class AnimateCamera : MonoBehaviour {
 			// playback recapture its start angles.
 			if (in1 && in2){
 				//enable user control
-				if(Input.GetMouseButtonDown(0)){
+				if(clicked){
 					chpa.enabled = true;
 					enabled = false;
 				}
@@ -113,5 +121,6 @@ public class AnimateCamera : MonoBehaviour {
 				set = false;
 			}
 		}
+		clicked = false;
 	}
 }

@@ -53,7 +53,7 @@ public class MiniCastleChPaCamMove : MonoBehaviour
 		}
 	}
 	
-	void FixedUpdate()
+	void Update()
 	{
 		if (!camAnim.playCam && !InventoryManager.invpop)
 		{
