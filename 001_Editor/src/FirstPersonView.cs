@@ -316,6 +316,7 @@ public class FirstPersonView:MonoBehaviour {
 		strafelarrow.SetActive(true);
 		straferarrow.SetActive(true);
 		rotationArrows.SetActive(true);
+		megabook.SetActive(true);
 		fcam.SetActive(false);chcam.SetActive(false);chroamcam.SetActive(false);ch2cam.SetActive(false);ch2roamcam.SetActive(false);lockchcam.SetActive(false);aimcam.SetActive(false);aim2cam.SetActive(false);bkcam.SetActive(false);scrlcam.SetActive(false);cryptexcam.SetActive(false);cryptexdoorcam.SetActive(false);chestllcamera.SetActive(false);chest3dcamera.SetActive(false);iqboxcamera.SetActive(false);oddevenboxcamera.SetActive(false);tiltboxcamera.SetActive(false);tablecamera.SetActive(false);jarpotcamera.SetActive(false);bwcamera.SetActive(false);wpcamera.SetActive(false);mnrcamera.SetActive(false);ebcamera.SetActive(false);eyecamera.SetActive(false);roslyncamera.SetActive(false);newchcamera.SetActive(false);
 		fpcam.SetActive(true);
 		// Puts the first-person camera back at depth 0 after the puzzle views lowered it to -1.
