@@ -585,10 +585,11 @@ private void TouchAndDrag()
 		
 		//Assign touch from touch array to the diagonal arrows and change their
 		//selected state
+		moveLeftUpperSelected = moveRightLowerSelected = moveLeftLowerSelected = moveRightUpperSelected = false;
 		for( i=0; i< Input.touchCount; i++)
 		{
 			// Each break also skips the remaining arrow tests for this touch and all later
-			// touches. Those flags then keep their value from the previous frame.
+			// touches. Those flags stay cleared from before the loop.
 			if (lup.guiTexture.HitTest (Input.GetTouch (i).position))
 			{
 				moveLeftUpperSelected = true;
