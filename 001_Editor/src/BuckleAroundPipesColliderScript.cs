@@ -27,7 +27,7 @@ public class BuckleAroundPipesColliderScript : MonoBehaviour {
                 {
                     // registering which object was clicked on for further processing
                     objectwhat = 2;
-                    audio.PlayOneShot(Clip);
+                    AudioSource.PlayClipAtPoint(Clip, transform.position, audio.volume);
 					// Resetting the other rays because we have already got our output for this module
                     OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;
 					// Deactivating the module

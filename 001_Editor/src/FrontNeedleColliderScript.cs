@@ -17,7 +17,7 @@ public class FrontNeedleColliderScript : MonoBehaviour
 				if(hit.collider.gameObject == this.gameObject && OrbitAroundTheHandleSecretaryCamera.internalcheck == 3)
 				{
 					objectwhat = 3;
-					audio.PlayOneShot(Clip);
+					AudioSource.PlayClipAtPoint(Clip, transform.position, audio.volume);
 
 					// Dropping internalcheck to 1 blocks further pickups until it is 3 again.
 					OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;

@@ -17,7 +17,7 @@ public class InnerWoodSmallColliderScript : MonoBehaviour
 				if(this.collider == hit.collider && OrbitAroundTheHandleSecretaryCamera.internalcheck == 3)
 				{
 					objectwhat = 6;
-					audio.PlayOneShot(Clip);
+					AudioSource.PlayClipAtPoint(Clip, transform.position, audio.volume);
 
 					// Dropping internalcheck to 1 blocks further pickups until it is 3 again.
 					OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;

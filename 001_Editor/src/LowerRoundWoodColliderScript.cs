@@ -20,7 +20,7 @@ public class LowerRoundWoodColliderScript : MonoBehaviour {
 						// back to 1 makes the orbit camera run its transition again.
 						if(OrbitAroundTheHandleSecretaryCamera.internalcheck==3){
 						 	objectwhat=13;
-							audio.PlayOneShot(Clip);
+							AudioSource.PlayClipAtPoint(Clip, transform.position, audio.volume);
 							OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;
 							// Deactivating stops this Update, so the part can be picked only once.
 							this.gameObject.SetActive(false);

@@ -18,7 +18,7 @@ public class MiddleNeedleColliderScript : MonoBehaviour {
 							// Tags which part was picked. It works only in free orbit, and the
 							// part disappears after one pick.
 							objectwhat=10;
-							audio.PlayOneShot(Clip);
+							AudioSource.PlayClipAtPoint(Clip, transform.position, audio.volume);
 							OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;
 							this.gameObject.SetActive(false);
 						}

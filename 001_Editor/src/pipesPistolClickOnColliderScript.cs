@@ -19,7 +19,7 @@ public class pipesPistolClickOnColliderScript : MonoBehaviour
 				if(hit.collider.gameObject == this.gameObject && OrbitAroundTheHandleSecretaryCamera.internalcheck == 3)
 				{
 					objectwhat = 1;
-					audio.PlayOneShot(Clip);
+					AudioSource.PlayClipAtPoint(Clip, transform.position, audio.volume);
 					OrbitAroundTheHandleSecretaryCamera.internalcheck = 1;
 					this.gameObject.SetActive(false);
 				}
