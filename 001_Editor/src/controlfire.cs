@@ -308,15 +308,11 @@ public class controlfire : MonoBehaviour
 			
 			Transform parentTransf = fire [13].transform;
 			// The segments are parented under the scene object with this exact name, so
-			// GameObject.Find throws if that object is missing. The self-assignments of
-			// childTransf change nothing.
+			// GameObject.Find throws if that object is missing.
 			Transform childTransf = GameObject.Find ("Yellow").transform;
 			fire [17].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [16].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [15].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [14].transform.parent = childTransf;
 			parentTransf.parent = childTransf;
 			
@@ -332,7 +328,6 @@ public class controlfire : MonoBehaviour
 			Transform parentTransf = fire [1].transform;
 			Transform childTransf = GameObject.Find ("Yellow__Green_Black_Red").transform;
 			fire [3].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [2].transform.parent = childTransf;
 			parentTransf.parent = childTransf;
 
@@ -348,7 +343,6 @@ public class controlfire : MonoBehaviour
 			Transform parentTransf = fire [4].transform;
 			Transform childTransf = GameObject.Find ("Purple").transform;
 			fire [6].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [5].transform.parent = childTransf;
 			parentTransf.parent = childTransf;
 
@@ -364,7 +358,6 @@ public class controlfire : MonoBehaviour
 			Transform parentTransf = fire [7].transform;
 			Transform childTransf = GameObject.Find ("Orange").transform;
 			fire [9].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [8].transform.parent = childTransf;
 			parentTransf.parent = childTransf;
 			
@@ -380,7 +373,6 @@ public class controlfire : MonoBehaviour
 			Transform parentTransf = fire [10].transform;
 			Transform childTransf = GameObject.Find ("Green").transform;
 			fire [12].transform.parent = childTransf;
-			childTransf = childTransf;
 			fire [11].transform.parent = childTransf;
 			parentTransf.parent = childTransf;
 			
