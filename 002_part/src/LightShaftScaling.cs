@@ -54,9 +54,9 @@ public class LightShaftScaling : MonoBehaviour {
     {
     if (LightSource == null)
     				if (transform.parent && transform.parent.GetComponent(typeof (Light)))
-    					MaxDistance = (transform.parent.GetComponent(typeof (Light)) as Light).range;
+    					MaxDistance = transform.parent.GetComponent<Light>().range;
     				else
-    					MaxDistance = (transform.GetComponent(typeof (Light)) as Light).range;
+    					MaxDistance = transform.GetComponent<Light>().range;
     			else
     				MaxDistance = LightSource.light.range;
     }
@@ -67,16 +67,14 @@ public class LightShaftScaling : MonoBehaviour {
     			// Z scale becomes the hit distance, e.g. a hit at 3.2 gives localScale.z 3.2. A
     			// miss gives MaxDistance.
     			if (Physics.Raycast (transform.position, transform.forward,out hit, MaxDistance)) {
-    				float raydistance = (hit.distance);
     				Vector3 hitScale;
     				hitScale = transform.localScale;
-    				hitScale.z = raydistance;
+    				hitScale.z = hit.distance;
     				transform.localScale = hitScale;
     			} else {
-    				var maxLength = (MaxDistance);
     				Vector3 maxScale;
     				maxScale = transform.localScale;
-    				maxScale.z = maxLength;
+    				maxScale.z = MaxDistance;
     				transform.localScale = maxScale;
     			}
     
@@ -86,16 +84,14 @@ public class LightShaftScaling : MonoBehaviour {
     			// them.
     			var hit = new RaycastHit();
     			if (Physics.Raycast (transform.position, transform.forward,out hit, MaxDistance)) {
-    				var raydistance = (hit.distance);
     				Vector3 hitScale;
     				hitScale = transform.localScale;
-    				hitScale.z = raydistance;
+    				hitScale.z = hit.distance;
     				transform.localScale = hitScale;
     			} else {
-    				var maxLength = (MaxDistance);
     				Vector3 maxScale;
     				maxScale = transform.localScale;
-    				maxScale.z = maxLength;
+    				maxScale.z = MaxDistance;
     				transform.localScale = maxScale;
     			}
 
@@ -123,14 +119,14 @@ public class LightShaftScaling : MonoBehaviour {
     		 	if(readable){
     
     
-    		 		Texture2D tex = (((hit.transform.renderer.material.mainTexture) as Texture2D));
+    		 		Texture2D tex = hit.transform.renderer.material.mainTexture as Texture2D;
     			 	var tc =  hit.textureCoord;
     		      
     				// UVs run 0 to 1, and the texture must be CPU-readable. The pixel becomes
     				// _SampleColor on this object's material.
     				Color pixel = tex.GetPixelBilinear(tc.x, tc.y);
     				
-    				((transform as Transform).renderer.material as Material).SetColor( "_SampleColor",pixel);
+    				renderer.material.SetColor( "_SampleColor",pixel);
     				 
     			}
     			
