@@ -194,16 +194,15 @@ public class LightShaftGenerator : MonoBehaviour
 		AccurateUV();
 		if (AnimationOn)
 		{
-			foreach (Transform item in transform)
+			foreach (Transform group in transform)
 			{
-				Transform obj = item;
-				foreach (Transform item2 in obj)
+				foreach (Transform shaft in group)
 				{
 					// This adds DynRot degrees every frame, not every second, so the spin speed
 					// depends on the frame rate.
-					SetEuler(item2, 0, item2.eulerAngles.x + DynRot.x);
-					SetEuler(item2, 1, item2.eulerAngles.y + DynRot.y);
-					SetEuler(item2, 2, item2.eulerAngles.z + DynRot.z);
+					SetEuler(shaft, 0, shaft.eulerAngles.x + DynRot.x);
+					SetEuler(shaft, 1, shaft.eulerAngles.y + DynRot.y);
+					SetEuler(shaft, 2, shaft.eulerAngles.z + DynRot.z);
 				}
 			}
 		}
@@ -235,80 +234,80 @@ public class LightShaftGenerator : MonoBehaviour
 		}
 		else
 		{
-			GameObject gameObject = new GameObject("NewShaft");
-			gameObject.transform.parent = transform;
-			gameObject.transform.position = transform.position;
-			gameObject.transform.rotation = transform.rotation;
-			int num2 = 0;
-			while (num2 < ShaftRowZ)
+			GameObject shaftGroup = new GameObject("NewShaft");
+			shaftGroup.transform.parent = transform;
+			shaftGroup.transform.position = transform.position;
+			shaftGroup.transform.rotation = transform.rotation;
+			int z = 0;
+			while (z < ShaftRowZ)
 			{
-				int num3 = 0;
-				while (num3 < ShaftRowY)
+				int y = 0;
+				while (y < ShaftRowY)
 				{
-					int num4 = 0;
-					while (num4 < ShaftRowX)
+					int x = 0;
+					while (x < ShaftRowX)
 					{
-						GameObject gameObject2 = (GameObject)Object.Instantiate(LightShaftMesh, transform.position, Quaternion.identity);
-						SetPosition(gameObject2.transform, 0, transform.position.x + num4 * ShaftSpace);
-						SetPosition(gameObject2.transform, 1, transform.position.y + num3 * ShaftSpace);
-						SetPosition(gameObject2.transform, 2, transform.position.z + num2 * ShaftSpace);
-						SetLocalEuler(gameObject2.transform, 0, UpAngle);
-						SetLocalEuler(gameObject2.transform, 1, WidthAngle);
+						GameObject shaft = (GameObject)Object.Instantiate(LightShaftMesh, transform.position, Quaternion.identity);
+						SetPosition(shaft.transform, 0, transform.position.x + x * ShaftSpace);
+						SetPosition(shaft.transform, 1, transform.position.y + y * ShaftSpace);
+						SetPosition(shaft.transform, 2, transform.position.z + z * ShaftSpace);
+						SetLocalEuler(shaft.transform, 0, UpAngle);
+						SetLocalEuler(shaft.transform, 1, WidthAngle);
 						if (!CastCylinder)
 						{
 							// The random range is centred on WidthAngle/2 rather than WidthAngle.
 							// This overwrites the value set just above unless CastCylinder is on.
-							SetLocalEuler(gameObject2.transform, 1, Random.Range(-WidthSpread + WidthAngle / 2, WidthSpread + WidthAngle / 2));
-							SetLocalEuler(gameObject2.transform, 0, Random.Range(-UpSpread + UpAngle / 2, UpSpread + UpAngle / 2));
+							SetLocalEuler(shaft.transform, 1, Random.Range(-WidthSpread + WidthAngle / 2, WidthSpread + WidthAngle / 2));
+							SetLocalEuler(shaft.transform, 0, Random.Range(-UpSpread + UpAngle / 2, UpSpread + UpAngle / 2));
 						}
 						if (RandomWidthAngle)
 						{
-							SetLocalEuler(gameObject2.transform, 1, Random.rotation.eulerAngles.y);
+							SetLocalEuler(shaft.transform, 1, Random.rotation.eulerAngles.y);
 						}
 						if (RandomUpAngle)
 						{
-							SetLocalEuler(gameObject2.transform, 0, Random.rotation.eulerAngles.x);
+							SetLocalEuler(shaft.transform, 0, Random.rotation.eulerAngles.x);
 						}
 						if (Smooth)
 						{
 							// A random roll around the shaft's length axis helps keep neighbouring
 							// shafts from looking identical.
-							SetLocalEuler(gameObject2.transform, 2, Random.rotation.eulerAngles.z);
+							SetLocalEuler(shaft.transform, 2, Random.rotation.eulerAngles.z);
 						}
-						Vector3 scale = gameObject2.transform.localScale;
+						Vector3 scale = shaft.transform.localScale;
 						scale.x = ShaftWidth;
-						gameObject2.transform.localScale = scale;
-						gameObject2.AddComponent("LightShaftScaling");
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).MaxDistance = MaxCastDistance;
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).LightSource = LightSource;
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).SourceRange = SourceRange;
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).SampleColor = SampleColor;
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).SampleDistance = SampleDistance;
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).StaticSample = StaticSample;
-						((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).StaticLightShafts = StaticLightShafts;
+						shaft.transform.localScale = scale;
+						shaft.AddComponent("LightShaftScaling");
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).MaxDistance = MaxCastDistance;
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).LightSource = LightSource;
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SourceRange = SourceRange;
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleColor = SampleColor;
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleDistance = SampleDistance;
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticSample = StaticSample;
+						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticLightShafts = StaticLightShafts;
 						// In mobile mode every shaft writes to the single shared material, so the
 						// last write wins for all of them. The non-mobile path gives each renderer
 						// its own material instance.
 						if (!mobile)
 						{
-							gameObject2.transform.renderer.material = LightShaftMaterial;
-							gameObject2.transform.renderer.material.SetFloat("_Intensity", ShaftIntensity);
-							gameObject2.transform.renderer.material.SetColor("_ShaftColor", ShaftColor);
-							gameObject2.transform.renderer.material.SetColor("_ColorWarmt", ShaftWarmth);
+							shaft.transform.renderer.material = LightShaftMaterial;
+							shaft.transform.renderer.material.SetFloat("_Intensity", ShaftIntensity);
+							shaft.transform.renderer.material.SetColor("_ShaftColor", ShaftColor);
+							shaft.transform.renderer.material.SetColor("_ColorWarmt", ShaftWarmth);
 						}
 						else
 						{
-							gameObject2.transform.renderer.sharedMaterial = LightShaftMaterial;
-							gameObject2.transform.renderer.sharedMaterial.SetFloat("_Intensity", ShaftIntensity);
-							gameObject2.transform.renderer.sharedMaterial.SetColor("_ShaftColor", ShaftColor);
-							gameObject2.transform.renderer.sharedMaterial.SetColor("_ColorWarmt", ShaftWarmth);
+							shaft.transform.renderer.sharedMaterial = LightShaftMaterial;
+							shaft.transform.renderer.sharedMaterial.SetFloat("_Intensity", ShaftIntensity);
+							shaft.transform.renderer.sharedMaterial.SetColor("_ShaftColor", ShaftColor);
+							shaft.transform.renderer.sharedMaterial.SetColor("_ColorWarmt", ShaftWarmth);
 						}
-						gameObject2.transform.parent = gameObject.transform;
-						num4++;
+						shaft.transform.parent = shaftGroup.transform;
+						x++;
 					}
-					num3++;
+					y++;
 				}
-				num2++;
+				z++;
 			}
 			transform.rotation = rotation;
 		}
@@ -335,31 +334,29 @@ public class LightShaftGenerator : MonoBehaviour
 		// Quaternion.EulerAngles takes radians. Zeroing the rotation here keeps world-space
 		// positions aligned with the unrotated axes, and the rotation is put back at the end.
 		transform.rotation = Quaternion.EulerAngles(0, 0, 0);
-		int num = 0;
-		int num2 = ShaftRowX * ShaftRowY * ShaftRowZ;
-		foreach (Transform item in transform)
+		int count = 0;
+		int total = ShaftRowX * ShaftRowY * ShaftRowZ;
+		foreach (Transform group in transform)
 		{
-			Transform obj = item;
-			foreach (Transform item2 in obj)
+			foreach (Transform shaft in group)
 			{
-				Transform obj2 = item2;
-				num++;
+				count++;
 				// Spreads the shafts evenly around one full turn. Example: with 20x20x1 = 400
 				// shafts, each step is 2π/400 ≈ 0.0157 rad. The count starts at 1, so the first
 				// shaft sits one step past angle zero. The count runs across all group children,
 				// so if there are more shafts than the row product, the loop wraps past a full
 				// circle.
-				float num3 = num * 3.14159274f * 2 / num2;
+				float angle = count * Mathf.PI * 2 / total;
 				// transform.rotation.y and .z are quaternion components, not angles. The rotation
 				// was reset to identity just above, where both are 0, so the offset is just cos
 				// and sin scaled by CylinderRadius.
-				Vector3 vector = new Vector3(transform.rotation.y + Mathf.Cos(num3), transform.rotation.z + Mathf.Sin(num3), 0) * CylinderRadius;
-				SetPosition(obj2, 0, vector.x + obj.position.x);
-				SetPosition(obj2, 1, vector.y + obj.position.y);
-				SetPosition(obj2, 2, vector.z + obj.position.z);
+				Vector3 vector = new Vector3(transform.rotation.y + Mathf.Cos(angle), transform.rotation.z + Mathf.Sin(angle), 0) * CylinderRadius;
+				SetPosition(shaft, 0, vector.x + group.position.x);
+				SetPosition(shaft, 1, vector.y + group.position.y);
+				SetPosition(shaft, 2, vector.z + group.position.z);
 				if (Vortex)
 				{
-					obj2.localRotation = Quaternion.EulerAngles(vector);
+					shaft.localRotation = Quaternion.EulerAngles(vector);
 				}
 			}
 		}
@@ -370,24 +367,22 @@ public class LightShaftGenerator : MonoBehaviour
 	{
 		Quaternion rotation = transform.rotation;
 		transform.rotation = Quaternion.EulerAngles(0, 0, 0);
-		int num = 0;
-		int num2 = ShaftRowX * ShaftRowY * ShaftRowZ;
-		foreach (Transform item in transform)
+		int count = 0;
+		int total = ShaftRowX * ShaftRowY * ShaftRowZ;
+		foreach (Transform group in transform)
 		{
-			Transform obj = item;
-			foreach (Transform item2 in obj)
+			foreach (Transform shaft in group)
 			{
-				Transform obj2 = item2;
-				num++;
+				count++;
 				// Uses the same angular spacing as CylinderCast, but keeps the group's Z position
 				// and adds a small random tilt.
-				float num3 = num * 3.14159274f * 2 / num2;
-				Vector3 vector = new Vector3(transform.rotation.y + Mathf.Cos(num3), transform.rotation.z + Mathf.Sin(num3), 0) * ConeRadius;
-				SetPosition(obj2, 0, vector.x + obj.position.x);
-				SetPosition(obj2, 1, vector.y + obj.position.y);
-				SetPosition(obj2, 2, obj.position.z);
+				float angle = count * Mathf.PI * 2 / total;
+				Vector3 vector = new Vector3(transform.rotation.y + Mathf.Cos(angle), transform.rotation.z + Mathf.Sin(angle), 0) * ConeRadius;
+				SetPosition(shaft, 0, vector.x + group.position.x);
+				SetPosition(shaft, 1, vector.y + group.position.y);
+				SetPosition(shaft, 2, group.position.z);
 				// Each axis gets a random tilt in ±ConeOutRadius/2, in radians.
-				obj2.localRotation = Quaternion.EulerAngles(Random.Range(-ConeOutRadius / 2, ConeOutRadius / 2), Random.Range(-ConeOutRadius / 2, ConeOutRadius / 2), Random.Range(-ConeOutRadius / 2, ConeOutRadius / 2));
+				shaft.localRotation = Quaternion.EulerAngles(Random.Range(-ConeOutRadius / 2, ConeOutRadius / 2), Random.Range(-ConeOutRadius / 2, ConeOutRadius / 2), Random.Range(-ConeOutRadius / 2, ConeOutRadius / 2));
 			}
 		}
 		transform.rotation = rotation;
@@ -414,36 +409,36 @@ public class LightShaftGenerator : MonoBehaviour
 		}
 		else
 		{
-			GameObject gameObject = new GameObject("NewShaft");
-			gameObject.transform.parent = transform;
-			gameObject.transform.position = transform.position;
+			GameObject shaftGroup = new GameObject("NewShaft");
+			shaftGroup.transform.parent = transform;
+			shaftGroup.transform.position = transform.position;
 			// Reading mesh.vertices returns a copy, so it is fetched once before the loop rather
 			// than on every iteration.
 			Vector3[] vertices = mesh.vertices;
 			for (int i = 0; i < mesh.vertexCount; i++)
 			{
-				Vector3 position = gameObject.transform.position;
+				Vector3 position = shaftGroup.transform.position;
 				// The double negation works out to the group position plus the vertex times
 				// MeshScale. Example: group at (1,0,0), vertex (0,2,0), scale 0.5 gives (1,1,0).
 				// Vertices are read in mesh-local space, so the object's own rotation and scale
 				// are ignored.
-				GameObject gameObject2 = (GameObject)Object.Instantiate(LightShaftMesh, -new Vector3(-position.x - vertices[i].x * MeshScale, -position.y - vertices[i].y * MeshScale, -position.z - vertices[i].z * MeshScale), Quaternion.identity);
-				gameObject2.name = i.ToString();
-				gameObject2.transform.rotation = gameObject.transform.rotation;
+				GameObject shaft = (GameObject)Object.Instantiate(LightShaftMesh, -new Vector3(-position.x - vertices[i].x * MeshScale, -position.y - vertices[i].y * MeshScale, -position.z - vertices[i].z * MeshScale), Quaternion.identity);
+				shaft.name = i.ToString();
+				shaft.transform.rotation = shaftGroup.transform.rotation;
 				if (OutwardCast)
 				{
-					SetLocalEuler(gameObject2.transform, 0, Random.rotation.eulerAngles.x);
-					SetLocalEuler(gameObject2.transform, 1, Random.rotation.eulerAngles.y);
+					SetLocalEuler(shaft.transform, 0, Random.rotation.eulerAngles.x);
+					SetLocalEuler(shaft.transform, 1, Random.rotation.eulerAngles.y);
 				}
 				if (BackCast)
 				{
 					// This writes quaternion components (x, y) directly, not Euler angles.
-					SetRotation(gameObject2.transform, 0, gameObject.transform.rotation.x);
-					SetRotation(gameObject2.transform, 1, gameObject.transform.rotation.y);
+					SetRotation(shaft.transform, 0, shaftGroup.transform.rotation.x);
+					SetRotation(shaft.transform, 1, shaftGroup.transform.rotation.y);
 				}
 				if (SideCast)
 				{
-					gameObject2.transform.LookAt(-gameObject.transform.position - vertices[i]);
+					shaft.transform.LookAt(-shaftGroup.transform.position - vertices[i]);
 				}
 				if (!OutwardCast && !BackCast && !SideCast)
 				{
@@ -451,74 +446,72 @@ public class LightShaftGenerator : MonoBehaviour
 				}
 				if (RandomWidthAngle && !OutwardCast)
 				{
-					SetLocalEuler(gameObject2.transform, 1, Random.rotation.eulerAngles.y);
+					SetLocalEuler(shaft.transform, 1, Random.rotation.eulerAngles.y);
 				}
 				if (RandomUpAngle && !OutwardCast)
 				{
-					SetLocalEuler(gameObject2.transform, 0, Random.rotation.eulerAngles.x);
+					SetLocalEuler(shaft.transform, 0, Random.rotation.eulerAngles.x);
 				}
 				if (!RandomUpAngle && !OutwardCast)
 				{
-					SetLocalEuler(gameObject2.transform, 0, UpAngle);
-					SetLocalEuler(gameObject2.transform, 1, WidthAngle);
-					SetLocalEuler(gameObject2.transform, 1, Random.Range(-WidthSpread + WidthAngle / 2, WidthSpread + WidthAngle / 2));
-					SetLocalEuler(gameObject2.transform, 0, Random.Range(-UpSpread + UpAngle / 2, UpSpread + UpAngle / 2));
+					SetLocalEuler(shaft.transform, 0, UpAngle);
+					SetLocalEuler(shaft.transform, 1, WidthAngle);
+					SetLocalEuler(shaft.transform, 1, Random.Range(-WidthSpread + WidthAngle / 2, WidthSpread + WidthAngle / 2));
+					SetLocalEuler(shaft.transform, 0, Random.Range(-UpSpread + UpAngle / 2, UpSpread + UpAngle / 2));
 				}
 				if (Smooth)
 				{
-					SetLocalEuler(gameObject2.transform, 2, Random.rotation.eulerAngles.z);
+					SetLocalEuler(shaft.transform, 2, Random.rotation.eulerAngles.z);
 				}
-				Vector3 scale = gameObject2.transform.localScale;
+				Vector3 scale = shaft.transform.localScale;
 				scale.x = ShaftWidth;
-				gameObject2.transform.localScale = scale;
-				gameObject2.AddComponent("LightShaftScaling");
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).MaxDistance = MaxCastDistance;
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).LightSource = LightSource;
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).SourceRange = SourceRange;
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).SampleColor = SampleColor;
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).SampleDistance = SampleDistance;
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).StaticSample = StaticSample;
-				((LightShaftScaling)gameObject2.GetComponent(typeof(LightShaftScaling))).StaticLightShafts = StaticLightShafts;
+				shaft.transform.localScale = scale;
+				shaft.AddComponent("LightShaftScaling");
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).MaxDistance = MaxCastDistance;
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).LightSource = LightSource;
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SourceRange = SourceRange;
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleColor = SampleColor;
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleDistance = SampleDistance;
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticSample = StaticSample;
+				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticLightShafts = StaticLightShafts;
 				if (!mobile)
 				{
-					gameObject2.transform.renderer.material = LightShaftMaterial;
-					gameObject2.transform.renderer.material.SetFloat("_Intensity", ShaftIntensity);
-					gameObject2.transform.renderer.material.SetColor("_ShaftColor", ShaftColor);
-					gameObject2.transform.renderer.material.SetColor("_ColorWarmt", ShaftWarmth);
+					shaft.transform.renderer.material = LightShaftMaterial;
+					shaft.transform.renderer.material.SetFloat("_Intensity", ShaftIntensity);
+					shaft.transform.renderer.material.SetColor("_ShaftColor", ShaftColor);
+					shaft.transform.renderer.material.SetColor("_ColorWarmt", ShaftWarmth);
 				}
 				else
 				{
-					gameObject2.transform.renderer.sharedMaterial = LightShaftMaterial;
-					gameObject2.transform.renderer.sharedMaterial.SetFloat("_Intensity", ShaftIntensity);
-					gameObject2.transform.renderer.sharedMaterial.SetColor("_ShaftColor", ShaftColor);
-					gameObject2.transform.renderer.sharedMaterial.SetColor("_ColorWarmt", ShaftWarmth);
+					shaft.transform.renderer.sharedMaterial = LightShaftMaterial;
+					shaft.transform.renderer.sharedMaterial.SetFloat("_Intensity", ShaftIntensity);
+					shaft.transform.renderer.sharedMaterial.SetColor("_ShaftColor", ShaftColor);
+					shaft.transform.renderer.sharedMaterial.SetColor("_ColorWarmt", ShaftWarmth);
 				}
-				gameObject2.transform.parent = gameObject.transform;
+				shaft.transform.parent = shaftGroup.transform;
 			}
 			// The rotation is applied only after all children are parented, so the whole vertex
 			// layout turns with the generator.
-			gameObject.transform.rotation = transform.rotation;
+			shaftGroup.transform.rotation = transform.rotation;
 		}
 	}
 
 	public virtual void AccurateUV()
 	{
-		foreach (Transform item in transform)
+		foreach (Transform group in transform)
 		{
-			Transform obj = item;
-			foreach (Transform item2 in obj)
+			foreach (Transform shaft in group)
 			{
-				Transform obj2 = item2;
 				if (!mobile)
 				{
 					// The V tiling is the shaft's Z scale divided by ShaftFalloff. Example: a Z
 					// scale of 2.21 with falloff 0.221 gives 10. A zero falloff gives an infinite
 					// scale. Reading .material here creates a separate instance for each renderer.
-					obj2.renderer.material.SetTextureScale("_MainTex", new Vector2(1, obj2.localScale.z / ShaftFalloff));
+					shaft.renderer.material.SetTextureScale("_MainTex", new Vector2(1, shaft.localScale.z / ShaftFalloff));
 				}
 				else
 				{
-					obj2.renderer.sharedMaterial.SetTextureScale("_MainTex", new Vector2(1, obj2.localScale.z / ShaftFalloff));
+					shaft.renderer.sharedMaterial.SetTextureScale("_MainTex", new Vector2(1, shaft.localScale.z / ShaftFalloff));
 				}
 			}
 		}
