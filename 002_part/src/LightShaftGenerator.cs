@@ -278,13 +278,13 @@ public class LightShaftGenerator : MonoBehaviour
 						scale.x = ShaftWidth;
 						shaft.transform.localScale = scale;
 						shaft.AddComponent("LightShaftScaling");
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).MaxDistance = MaxCastDistance;
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).LightSource = LightSource;
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SourceRange = SourceRange;
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleColor = SampleColor;
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleDistance = SampleDistance;
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticSample = StaticSample;
-						((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticLightShafts = StaticLightShafts;
+						shaft.GetComponent<LightShaftScaling>().MaxDistance = MaxCastDistance;
+						shaft.GetComponent<LightShaftScaling>().LightSource = LightSource;
+						shaft.GetComponent<LightShaftScaling>().SourceRange = SourceRange;
+						shaft.GetComponent<LightShaftScaling>().SampleColor = SampleColor;
+						shaft.GetComponent<LightShaftScaling>().SampleDistance = SampleDistance;
+						shaft.GetComponent<LightShaftScaling>().StaticSample = StaticSample;
+						shaft.GetComponent<LightShaftScaling>().StaticLightShafts = StaticLightShafts;
 						// In mobile mode every shaft writes to the single shared material, so the
 						// last write wins for all of them. The non-mobile path gives each renderer
 						// its own material instance.
@@ -467,13 +467,13 @@ public class LightShaftGenerator : MonoBehaviour
 				scale.x = ShaftWidth;
 				shaft.transform.localScale = scale;
 				shaft.AddComponent("LightShaftScaling");
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).MaxDistance = MaxCastDistance;
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).LightSource = LightSource;
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SourceRange = SourceRange;
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleColor = SampleColor;
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).SampleDistance = SampleDistance;
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticSample = StaticSample;
-				((LightShaftScaling)shaft.GetComponent(typeof(LightShaftScaling))).StaticLightShafts = StaticLightShafts;
+				shaft.GetComponent<LightShaftScaling>().MaxDistance = MaxCastDistance;
+				shaft.GetComponent<LightShaftScaling>().LightSource = LightSource;
+				shaft.GetComponent<LightShaftScaling>().SourceRange = SourceRange;
+				shaft.GetComponent<LightShaftScaling>().SampleColor = SampleColor;
+				shaft.GetComponent<LightShaftScaling>().SampleDistance = SampleDistance;
+				shaft.GetComponent<LightShaftScaling>().StaticSample = StaticSample;
+				shaft.GetComponent<LightShaftScaling>().StaticLightShafts = StaticLightShafts;
 				if (!mobile)
 				{
 					shaft.transform.renderer.material = LightShaftMaterial;
