@@ -102,10 +102,9 @@ public class GameUtil {
 	}
 	
 	//ignore height.
-	internal static float GetDistance2D(Vector3 vector31, Vector3 vector32)
+	internal static float GetDistance2D(Vector3 from, Vector3 to)
 	{
-		float distance = (new Vector2(vector32.x-vector31.x, vector32.z-vector31.z)).magnitude;
-		return distance;
+		return (new Vector2(to.x-from.x, to.z-from.z)).magnitude;
 	}
 }
 
