@@ -85,11 +85,8 @@ public class AimAndShoot : MonoBehaviour {
 
 	void FixedUpdate () {
 
-		bool pressed = shootpressed;
-		shootpressed = false;
-
 		//Arrow shot - pressed shoot btton
-		if (FirstPersonView.switchaimcam && shootbutton.activeSelf && pressed && name == "Arrow1") {
+		if (FirstPersonView.switchaimcam && shootbutton.activeSelf && shootpressed && name == "Arrow1") {
 			
 			// The key drops only if the reticle was green at the moment of firing.
 			PlayShootAnimation.shootarrow = true;
@@ -105,7 +102,7 @@ public class AimAndShoot : MonoBehaviour {
 			arrowshot = true;
 
 		//Ball shot - pressed shoot btton
-		}else if(FirstPersonView.switchaim2cam && shootbutton.activeSelf && pressed &&name == "pSphere2"){
+		}else if(FirstPersonView.switchaim2cam && shootbutton.activeSelf && shootpressed &&name == "pSphere2"){
 			
 			PlayShootAnimation.shootball = true;
 			
@@ -155,6 +152,8 @@ public class AimAndShoot : MonoBehaviour {
 			arrowshot = true;
 
 		}
+
+		shootpressed = false;
 
 	}
 
