@@ -68,9 +68,9 @@ public class Chest3dSelect : MonoBehaviour {
 		{
 
 			lid.transform.Rotate(-rotatespeed * Time.deltaTime, 0, 0);
-			// The speed loses a tenth each frame, so the lid eases shut on a slowdown: 350, 315,
-			// 283.5... it falls below 1 after about 56 frames and the lid stops moving.
-			rotatespeed -= 0.1f*rotatespeed;
+			// The speed loses a tenth every thirtieth of a second, so the lid eases to a stop as far
+			// open at any frame rate: it falls below 1 after about 2 s and the lid stops moving.
+			rotatespeed -= 0.1f*30*Time.deltaTime*rotatespeed;
 					
 			// The camera pivots are only pulled toward the target views while the lid is still
 			// moving.

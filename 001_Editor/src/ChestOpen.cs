@@ -96,10 +96,10 @@ public class ChestOpen : MonoBehaviour
 				else if(tag=="chest2")
 					FirstPersonView.chest2cam = true;
 			}
-			// Speed starts at 170 degrees per second and drops 2.5% each frame. The lid stops once
-			// it passes 100 degrees.
+			// Speed starts at 170 degrees per second and drops 2.5% every thirtieth of a second, so
+			// the lid swings as far at any frame rate. The lid stops once it passes 100 degrees.
 			rotation.x+=rotationspeed*Time.deltaTime;
-            rotationspeed -= 0.025f * rotationspeed;
+            rotationspeed -= 0.025f * 30 * Time.deltaTime * rotationspeed;
 			lid.transform.rotation = Quaternion.Euler(rotation);
 			if(rotation.x > rotationlimit)
 				lidopen=true;
