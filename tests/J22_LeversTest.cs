@@ -109,7 +109,8 @@ public class J22_LeversTest : HostTest
 		Cutscenes.cutscene = false;
 	}
 
-	// The keyhole re-raises the gate's one-frame open flag each frame after the key turn, so the gates travel all the way.
+	// Answering no leaves the puzzle open; the keyhole re-raises the gate's one-frame open flag each frame after the
+	// key turn, so the gates travel all the way.
 	[Fact]
 	public void DemonGateAsksForTheKeyThenSwingsOpen()
 	{
@@ -123,6 +124,7 @@ public class J22_LeversTest : HostTest
 		for (int i = 0; i < 2; i++) { im.inventoryitems[i] = new GameObject("slot" + i); im.inventoryitems[i].AddComponent<UISprite>().spriteName = "Button"; }
 		im.key1 = new GameObject("key1"); im.inventory = new GameObject("inventory"); im.invarr = new GameObject("invarr");
 		var go = Box("gate", Vector3.zero);
+		go.AddComponent<PuzzleElementController>().puzzleID = 122;
 		var gate = go.AddComponent<DemonGateOpenExt>();
 		gate.invmanager = inv; gate.cam = cam;
 		gate.gate1 = new GameObject("g1"); gate.gate1move = new GameObject("g1m"); gate.gate1move.transform.position = new Vector3(-2, 0, 0);
@@ -139,6 +141,9 @@ public class J22_LeversTest : HostTest
 		im.inventoryitems[0].GetComponent<UISprite>().spriteName = "key";
 		EngineHost.Tap(go);
 		Assert.True(gate.usekeypopup.activeSelf);
+		gate.ClickedNo();
+		Assert.False(Solved);
+		EngineHost.Tap(go);
 		gate.ClickedYes();
 		Assert.Equal("Button", im.inventoryitems[0].GetComponent<UISprite>().spriteName);
 		EngineHost.Run(4.8f);
@@ -146,6 +151,7 @@ public class J22_LeversTest : HostTest
 		EngineHost.Run(4.4f);
 		Assert.InRange(gate.gate1.transform.position.x, -2f, -1.9f);
 		Assert.InRange(gate.gate2.transform.position.x, 1.9f, 2f);
+		Assert.True(Solved);
 	}
 
 	// A door that swings open to a negative angle closes back to zero and opens again on the next tap.

@@ -72,10 +72,6 @@ public class DemonGateOpenExt : MonoBehaviour {
 			// TestKeyPresence must run first because it refreshes the static keypresent flag.
 			if(InventoryManager.keypresent) 
 			{
-				if(GetComponent<PuzzleElementController>() != null)
-				{
-					GetComponent<PuzzleElementController>().SolvePuzzle();
-				}
 				usekeypopup.SetActive(true);
 			}
 			else 
@@ -93,6 +89,10 @@ public class DemonGateOpenExt : MonoBehaviour {
 	public void ClickedYes()
 	{
 		
+		if(GetComponent<PuzzleElementController>() != null)
+		{
+			GetComponent<PuzzleElementController>().SolvePuzzle();
+		}
 		invmanager.GetComponent<InventoryManager>().UseKey();
 		keyhole.GetComponent<DemonGateKeyHole>().unlock = true;
 		keyhole.GetComponent<DemonGateKeyHole>().starttime = Time.time;

@@ -57,9 +57,6 @@ public class demonDoor3Open : MonoBehaviour {
            invmanager.GetComponent<InventoryManager>().TestKeyPresence();
            if (InventoryManager.keypresent)
 			{
-				// SolvePuzzle runs when the key is found, before the player answers the popup.
-				if(GetComponent<PuzzleElementController>()!=null)
-					GetComponent<PuzzleElementController>().SolvePuzzle();
                 usekeypopup.SetActive(true);
 			}
             else
@@ -70,6 +67,8 @@ public class demonDoor3Open : MonoBehaviour {
 	public void ClickedYes()
 	{
 		// Uses up the key and starts the keyhole unlock, timed from starttime.
+		if(GetComponent<PuzzleElementController>()!=null)
+			GetComponent<PuzzleElementController>().SolvePuzzle();
 		invmanager.GetComponent<InventoryManager>().UseKey();
 		keyhole.GetComponent<DemonKeyHole3>().unlock = true;
 		keyhole.GetComponent<DemonKeyHole3>().starttime = Time.time;
