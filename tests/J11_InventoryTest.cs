@@ -3,15 +3,16 @@ using Xunit;
 
 public class J11_InventoryTest : HostTest
 {
-	[Fact]
-	public void TapKeepDropAndUseACoin()
+	InventoryManager inv; DestroyScript ds; GameObject block;
+
+	void BuildScene()
 	{
 		PlayScene.Load("Tunnel");
 		LoadInterior.levelstart = ""; MegaBookClick.startmegabook = false; MegaBookExt.startmegabook = false;
 		FirstPersonView.switchaimcam = FirstPersonView.switchaim2cam = false;
 		GameObject fp = PlayScene.Player(); fp.transform.position = new Vector3(5, 0, 0); fp.SetActive(true);
-		DestroyScript ds = PlayScene.Destroyer(fp);
-		var inv = ds.gameObject.AddComponent<InventoryManager>();
+		ds = PlayScene.Destroyer(fp);
+		inv = ds.gameObject.AddComponent<InventoryManager>();
 		inv.inventorypopup = ds.inventorypopup; inv.inventory = ds.inventory; inv.player = fp;
 		inv.invarr = PlayScene.Obj("InvArrow");
 		inv.inventoryitems = new GameObject[8];
@@ -22,16 +23,30 @@ public class J11_InventoryTest : HostTest
 		inv.inventoryobjects = new GameObject[27];
 		for (int i = 0; i < 27; i++) inv.inventoryobjects[i] = PlayScene.Obj("preview" + i, ds.inventorypopup);
 		inv.cutsceneobjects = new[] { PlayScene.Obj("look") };
-		GameObject block = PlayScene.Obj("BlockAll", null, true);
+		inv.inventoryfullpopup = PlayScene.Obj("InventoryFull");
+		block = PlayScene.Obj("BlockAll", null, true);
 		block.SetActive(false);
 		var blocker = block.AddComponent<BlockAllWhenInventoryOpen>(); blocker.inventorypopup = ds.inventorypopup;
 		block.AddComponent<BoxCollider>(); block.SetActive(true);
 		GameObject cam = PlayScene.Obj("WalkCamera", null, true); cam.tag = "MainCamera"; cam.AddComponent<Camera>();
 		cam.transform.position = new Vector3(0, 0, -5);
-		GameObject coin = inv.coin = PlayScene.Obj("coin");
-		coin.transform.position = new Vector3(0, 0, 3);
-		coin.AddComponent<BoxCollider>(); coin.AddComponent<Rigidbody>().isKinematic = true;
-		coin.AddComponent<InventoryObjectScript>();
+	}
+
+	GameObject Pickup(string name)
+	{
+		GameObject item = PlayScene.Obj(name);
+		item.transform.position = new Vector3(0, 0, 3);
+		item.AddComponent<BoxCollider>(); item.AddComponent<Rigidbody>().isKinematic = true;
+		item.AddComponent<InventoryObjectScript>();
+		return item;
+	}
+
+	[Fact]
+	public void TapKeepDropAndUseACoin()
+	{
+		BuildScene();
+		GameObject fp = inv.player;
+		GameObject coin = inv.coin = Pickup("coin");
 		coin.SetActive(true); ds.gameObject.SetActive(true); EngineHost.Step();
 		Assert.Equal(4, InventoryManager.coincounter);
 
@@ -66,5 +81,28 @@ public class J11_InventoryTest : HostTest
 		Assert.Equal(3, InventoryManager.coincounter);
 		Assert.False(insert.cubeCol.collider.enabled);
 		Assert.True(insert.playAnim);
+	}
+
+	// Slot 0 holds only coins: with it the one empty slot, a key finds the inventory full and goes back
+	// to the world; the last coin spent takes the coin slot out and the next item moves up.
+	[Fact]
+	public void TheCoinSlotIsKeptForCoins()
+	{
+		BuildScene();
+		for (int i = 1; i < 8; i++) inv.inventoryitems[i].GetComponent<UISprite>().spriteName = "axe";
+		GameObject key = inv.key7 = Pickup("key7");
+		key.SetActive(true); ds.gameObject.SetActive(true); EngineHost.Step();
+		EngineHost.Tap(key); Assert.False(key.activeSelf);
+		inv.AddToInventory();
+		Assert.True(inv.inventoryfullpopup.activeSelf); Assert.True(key.activeSelf);
+		Assert.Equal("Button", inv.inventoryitems[0].GetComponent<UISprite>().spriteName);
+
+		inv.inventoryitems[0].GetComponent<UISprite>().spriteName = "CoinIcon";
+		inv.inventoryitems[1].GetComponent<UISprite>().spriteName = "key";
+		InventoryManager.coincounter = 1;
+		inv.UseCoin();
+		Assert.Equal(0, InventoryManager.coincounter);
+		Assert.Equal("key", inv.inventoryitems[0].GetComponent<UISprite>().spriteName);
+		Assert.Equal("Button", inv.inventoryitems[7].GetComponent<UISprite>().spriteName);
 	}
 }

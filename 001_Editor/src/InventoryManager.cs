@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Inventory of slot sprites. Each slot in inventoryitems is a UISprite whose spriteName says what
 /// the slot holds, and "Button" marks an empty slot. Slot 0 is kept for coins: every coin pickup
-/// shares one slot, and other items never go into slot 0. Which item a slot holds is known only
+/// shares one slot, and other pickups never go into slot 0. Which item a slot holds is known only
 /// from its sprite name, so the names used here must match the atlas exactly, including case
 /// ("Coin2" but "coin13").
 /// </summary>
@@ -1621,14 +1621,13 @@ public class InventoryManager : MonoBehaviour
 	public void UseCoin ()
 	{
 		// The count never goes below zero. When it reaches zero, the coin slot 0 is removed by
-		// shifting slots 2 and up into 1 and up.
+		// shifting slots 1 and up into 0 and up, as Drop does with the last coin.
 		if( coincounter >0 )
 		{
 			coincounter--;
 		}
 		if (coincounter == 0) {
-			// Starts at 1 because slot 0 is the coin slot.
-			for (i = 1; i < inventoryitems.Length-1; i++) {
+			for (i = 0; i < inventoryitems.Length-1; i++) {
 				spritescript = inventoryitems [i].GetComponent<UISprite> ();
 				spritescript.spriteName = inventoryitems [i + 1].GetComponent<UISprite> ().spriteName;
 			}
@@ -1659,11 +1658,11 @@ public class InventoryManager : MonoBehaviour
 	//If inventory is full, drop the latest item and return false
 	private bool TestInventory ()
 	{
-		// The inventory is full only if no slot is empty, and, for a coin or gemstone pickup, no
-		// slot already holds that stack.
+		// The inventory is full only if no slot after the coin slot 0 is empty, and, for a coin
+		// pickup, no slot is empty or holds coins, or for a gemstone, no slot holds that stack.
 		inventoryfull = true;
 		foreach (GameObject objs in inventoryitems) {
-			if (objs.GetComponent<UISprite> ().spriteName == "Button") {
+			if (objs != inventoryitems [0] && objs.GetComponent<UISprite> ().spriteName == "Button") {
 				inventoryfull = false;
 				break;
 			}
@@ -1671,7 +1670,7 @@ public class InventoryManager : MonoBehaviour
 		if (inventoryfull) {
 			if (objname == "coin" || objname == "coin2" || objname == "coin3" || objname == "coin4" || objname == "coin5" || objname == "coin6" || objname == "coin7" || objname == "coin8" || objname == "coin9" || objname == "coin10" || objname == "coin11" || objname == "coin12" || objname == "coin13" || objname == "coin14") {
 				foreach (GameObject objs in inventoryitems) {
-					if (objs.GetComponent<UISprite>().spriteName == "CoinIcon" || objs.GetComponent<UISprite>().spriteName == "Coin2" || objs.GetComponent<UISprite>().spriteName == "Coin3" || objs.GetComponent<UISprite>().spriteName == "Coin4" || objs.GetComponent<UISprite>().spriteName == "Coin5" || objs.GetComponent<UISprite>().spriteName == "Coin6" || objs.GetComponent<UISprite>().spriteName == "Coin7" || objs.GetComponent<UISprite>().spriteName == "Coin8" || objs.GetComponent<UISprite>().spriteName == "Coin9" || objs.GetComponent<UISprite>().spriteName == "Coin10" || objs.GetComponent<UISprite>().spriteName == "Coin11" || objs.GetComponent<UISprite>().spriteName == "Coin12" || objs.GetComponent<UISprite>().spriteName == "coin13" || objs.GetComponent<UISprite>().spriteName == "coin14") {
+					if (objs.GetComponent<UISprite>().spriteName == "Button" || objs.GetComponent<UISprite>().spriteName == "CoinIcon" || objs.GetComponent<UISprite>().spriteName == "Coin2" || objs.GetComponent<UISprite>().spriteName == "Coin3" || objs.GetComponent<UISprite>().spriteName == "Coin4" || objs.GetComponent<UISprite>().spriteName == "Coin5" || objs.GetComponent<UISprite>().spriteName == "Coin6" || objs.GetComponent<UISprite>().spriteName == "Coin7" || objs.GetComponent<UISprite>().spriteName == "Coin8" || objs.GetComponent<UISprite>().spriteName == "Coin9" || objs.GetComponent<UISprite>().spriteName == "Coin10" || objs.GetComponent<UISprite>().spriteName == "Coin11" || objs.GetComponent<UISprite>().spriteName == "Coin12" || objs.GetComponent<UISprite>().spriteName == "coin13" || objs.GetComponent<UISprite>().spriteName == "coin14") {
 						inventoryfull = false;
 						break;
 					}
