@@ -45,7 +45,6 @@ public class J11_InventoryTest : HostTest
 	public void TapKeepDropAndUseACoin()
 	{
 		BuildScene();
-		GameObject fp = inv.player;
 		GameObject coin = inv.coin = Pickup("coin");
 		coin.SetActive(true); ds.gameObject.SetActive(true); EngineHost.Step();
 		Assert.Equal(4, InventoryManager.coincounter);

@@ -114,14 +114,6 @@ public class J21_BoxesTest : HostTest
 			Assert.Equal(new Vector3(i % 3, i / 3, 0), main.picCubes[i].transform.localPosition);
 	}
 
-	static GameObject Make(string name, bool active = true, Vector3 at = default)
-	{
-		var g = new GameObject(name);
-		g.transform.position = at;
-		g.SetActive(active);
-		return g;
-	}
-
 	static float Swing(GameObject lid) => Vector3.Angle(lid.transform.forward, Vector3.forward);
 
 	// At 120 frames a second the chest lids swing as far as at 30: the buttons' chest past 100 degrees, where it
@@ -131,13 +123,13 @@ public class J21_BoxesTest : HostTest
 	{
 		FirstPersonView.chestroamcam = true; FirstPersonView.chest2roamcam = false; Cutscenes.cutscene = false;
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -5);
-		var button = Make("button", false);
+		var button = PlayScene.Obj("button");
 		button.AddComponent<MeshRenderer>(); button.AddComponent<ButtonScript>(); button.AddComponent<BoxCollider>();
-		var chest = Make("chest", false);
-		chest.AddComponent<ChestCamBehaviour>().target = Make("target");
-		var opener = Make("ChestOpen", false).AddComponent<ChestOpen>();
-		opener.buttons = new[] { button }; opener.lid = Make("lid"); opener.chest = chest;
-		opener.lettercollider = Make("letter").AddComponent<BoxCollider>(); opener.coincollider = Make("coin").AddComponent<BoxCollider>();
+		var chest = PlayScene.Obj("chest");
+		chest.AddComponent<ChestCamBehaviour>().target = PlayScene.Obj("target", null, true);
+		var opener = PlayScene.Obj("ChestOpen").AddComponent<ChestOpen>();
+		opener.buttons = new[] { button }; opener.lid = PlayScene.Obj("lid", null, true); opener.chest = chest;
+		opener.lettercollider = PlayScene.Obj("letter", null, true).AddComponent<BoxCollider>(); opener.coincollider = PlayScene.Obj("coin", null, true).AddComponent<BoxCollider>();
 		opener.lettercollider.enabled = opener.coincollider.enabled = false;
 		button.SetActive(true); chest.SetActive(true); opener.gameObject.SetActive(true);
 		EngineHost.Step();
@@ -146,21 +138,23 @@ public class J21_BoxesTest : HostTest
 		Assert.InRange(Swing(opener.lid), 100f, 102f);
 		FirstPersonView.chestroamcam = false;
 
-		var inv = Make("invmanager", false);
+		var inv = PlayScene.Obj("invmanager");
 		var im = inv.AddComponent<InventoryManager>();
-		im.inventoryitems = new[] { Make("slot0"), Make("slot1") };
+		im.inventoryitems = new[] { PlayScene.Obj("slot0", null, true), PlayScene.Obj("slot1", null, true) };
 		im.inventoryitems[0].AddComponent<UISprite>().spriteName = "Button"; im.inventoryitems[1].AddComponent<UISprite>().spriteName = "key3";
-		im.inventory = Make("inventory", false); im.invarr = Make("invarr"); im.key3 = Make("key3", false);
+		im.inventory = PlayScene.Obj("inventory"); im.invarr = PlayScene.Obj("invarr", null, true); im.key3 = PlayScene.Obj("key3");
 		inv.SetActive(true);
-		var go = Make("Chest3d", false, new Vector3(3, 0, 0));
+		var go = PlayScene.Obj("Chest3d");
+		go.transform.position = new Vector3(3, 0, 0);
 		go.AddComponent<BoxCollider>();
 		var c3 = go.AddComponent<Chest3dSelect>();
-		c3.col = go.collider; c3.invmanager = inv; c3.player = Make("player", true, new Vector3(3, 0, -2));
-		c3.usekeypopup = Make("usekey", false); c3.useawlpopup = Make("useawl", false); c3.nokeypopup = Make("nokey", false);
-		c3.inventory = im.inventory; c3.inventorypopup = Make("popup", false); c3.plpopup = Make("pl", false); c3.keypopup = Make("kp", false);
-		c3.lid = Make("lid3"); c3.key = Make("key", false); c3.key.AddComponent<KeyBehaviour>(); c3.fpawl = Make("fpawl", false);
-		c3.hrotate = Make("h").transform; c3.vrotate = Make("v").transform; c3.hrotated = Make("hd").transform; c3.vrotated = Make("vd").transform;
-		c3.gemcollider = Make("gem").AddComponent<BoxCollider>(); c3.gemcollider.enabled = false;
+		c3.col = go.collider; c3.invmanager = inv; c3.player = PlayScene.Obj("player", null, true);
+		c3.player.transform.position = new Vector3(3, 0, -2);
+		c3.usekeypopup = PlayScene.Obj("usekey"); c3.useawlpopup = PlayScene.Obj("useawl"); c3.nokeypopup = PlayScene.Obj("nokey");
+		c3.inventory = im.inventory; c3.inventorypopup = PlayScene.Obj("popup"); c3.plpopup = PlayScene.Obj("pl"); c3.keypopup = PlayScene.Obj("kp");
+		c3.lid = PlayScene.Obj("lid3", null, true); c3.key = PlayScene.Obj("key"); c3.key.AddComponent<KeyBehaviour>(); c3.fpawl = PlayScene.Obj("fpawl");
+		c3.hrotate = PlayScene.Obj("h", null, true).transform; c3.vrotate = PlayScene.Obj("v", null, true).transform; c3.hrotated = PlayScene.Obj("hd", null, true).transform; c3.vrotated = PlayScene.Obj("vd", null, true).transform;
+		c3.gemcollider = PlayScene.Obj("gem", null, true).AddComponent<BoxCollider>(); c3.gemcollider.enabled = false;
 		go.SetActive(true);
 		EngineHost.Step();
 		EngineHost.Tap(go);
